@@ -1,0 +1,27 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Intel.Wireless.ComputeContinuum.Dashboard.View
+{
+    public partial class NearbyView : UserControl
+    {
+        public NearbyView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Both links sit in empty-state messages and forward to App.HomeViewModel commands with no
+        /// parameter.
+        /// </summary>
+        private void OnTurnOnMyWiFiLinkClicked(object sender, System.EventArgs arg)
+        {
+            App.HomeViewModel.ToggleMyWiFiCommand.Execute(null);
+        }
+
+        private void OnRefreshLinkClicked(object sender, System.EventArgs arg)
+        {
+            App.HomeViewModel.RefreshCommand.Execute(null);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Intel.Wireless.ComputeContinuum.Dashboard.View
+{
+    /// <summary>
+    /// Interaction logic for WhatNowView.xaml
+    /// </summary>
+    public partial class WhatNowView : UserControl
+    {
+        public WhatNowView()
+        {
+            InitializeComponent();
+        }
+    }
+}

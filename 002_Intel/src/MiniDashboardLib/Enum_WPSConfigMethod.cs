@@ -1,0 +1,33 @@
+namespace MiniDashboardLib {
+	
+	
+	/// <summary>
+	/// Methods from USBA to Keypad are single bits, 1 through 256, one per method; Max is 257,
+	/// which is not a bit and not a method.
+	/// </summary>
+	[System.Runtime.InteropServices.TypeIdentifierAttribute("5275D8E7-D292-470F-B7F2-90136EE25A5C", "MiniDashboardLib.Enum_WPSConfigMethod")]
+	public enum Enum_WPSConfigMethod {
+		
+		WPSConfigMethodNone = 0,
+		
+		WPSConfigMethodUSBA = 1,
+		
+		WPSConfigMethodEthernet = 2,
+		
+		WPSConfigMethodLabel = 4,
+		
+		WPSConfigMethodDisplay = 8,
+		
+		WPSConfigMethodExternalNFCToken = 16,
+		
+		WPSConfigMethodIntegratedNFCToken = 32,
+		
+		WPSConfigMethodNFCInterface = 64,
+		
+		WPSConfigMethodPushButton = 128,
+		
+		WPSConfigMethodKeypad = 256,
+		
+		WPSConfigMethodMax = 257,
+	}
+}

@@ -1,0 +1,17 @@
+namespace MiniDashboardLib {
+	
+	
+	/// <summary>
+	/// Maps .NET event subscription onto the COM connection point for _IServiceEvents.
+	/// </summary>
+	[System.Runtime.InteropServices.ComImportAttribute()]
+	[System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(MiniDashboardLib._IServiceEvents), typeof(MiniDashboardLib._IServiceEvents))]
+	[System.Runtime.InteropServices.TypeIdentifierAttribute("5275D8E7-D292-470F-B7F2-90136EE25A5C", "MiniDashboardLib._IServiceEvents_Event")]
+	public interface _IServiceEvents_Event {
+		
+		/// <summary>
+		/// Adding a handler advises the connection point; remove it to unadvise.
+		/// </summary>
+		event MiniDashboardLib._IServiceEvents_OnReceiveBytesEventHandler OnReceiveBytes;
+	}
+}
