@@ -1,4 +1,5 @@
 using System;
+using UltraSyncIIWrap;
 using System.Runtime.InteropServices;
 
 /// <summary>

@@ -16,7 +16,7 @@ namespace MiniDashboardLib
         public const string DashboardCommandSetting = "CCDASH_COMMAND";
 
         /// <summary>WPS walk time: a legacy registration with no enrollee ends after it.</summary>
-        internal static int LegacyWalkTimeMilliseconds = 120000;
+        private const int LegacyWalkTimeMilliseconds = 120000;
 
         internal static readonly object Medium = new object();
         private static readonly List<Controller> _Controllers = new List<Controller>();
@@ -86,26 +86,34 @@ namespace MiniDashboardLib
         }
 
         /// <summary>
-        /// The dashboard tells the engine whether it is ready; its services (chat, file sharing, sync)
-        /// are offered only while it is.
+        /// The dashboard (a client of the engine in this process) is ready: its services (chat, file
+        /// sharing, sync) are offered from now on, and every Controller reports its current state to its
+        /// handlers (adapter, radios, My WiFi, hotspot, ICS, the services). Without forceReady the state
+        /// is reported only the first time.
         /// </summary>
         public void DashboardReady(bool forceReady)
         {
             Controller[] all;
             lock (Medium)
             {
-                if (_DashboardReady == forceReady)
+                if (_DashboardReady && !forceReady)
                 {
                     return;
                 }
-                _DashboardReady = forceReady;
+                _DashboardReady = true;
                 all = _Controllers.ToArray();
             }
             foreach (Controller controller in all)
             {
+                controller.OnAdapterAvailableStatusChanged?.Invoke(Enum_OnOffSwitchStatus.SwitchOn);
+                controller.OnHardwareRadioStatusChanged?.Invoke(controller.HardwareRadioSwitchStatus);
+                controller.OnSoftwareRadioStatusChanged?.Invoke(controller.SoftwareRadioStatus);
+                controller.OnMyWiFiOnOffStatusChanged?.Invoke(controller.MyWiFiOnOffStatus);
+                controller.OnHotSpotStatusChanged?.Invoke(controller.HotSpotStatus);
+                controller.OnICSEnabledStatusChanged?.Invoke(controller.ICSEnabledStatus);
                 foreach (Enum_ServiceType serviceType in _DashboardServices)
                 {
-                    controller.LocalServiceEnabledStateChanged?.Invoke(serviceType, forceReady);
+                    controller.LocalServiceEnabledStateChanged?.Invoke(serviceType, true);
                 }
             }
         }

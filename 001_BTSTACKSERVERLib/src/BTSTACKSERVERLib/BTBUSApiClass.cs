@@ -62,5 +62,9 @@ namespace BTSTACKSERVERLib {
         [MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [ComVisibleAttribute(true)]
         public virtual extern void GetActiveSyncState([In, MarshalAs(UnmanagedType.Struct)] object bda, out int pState);
+
+        public virtual extern event _IBTBUSApiEvents_OnResponseEventHandler OnResponse;
+
+        public virtual extern event _IBTBUSApiEvents_OnActiveSyncStateEventHandler OnActiveSyncState;
     }
 }

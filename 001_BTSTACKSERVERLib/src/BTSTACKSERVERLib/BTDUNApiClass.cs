@@ -34,5 +34,7 @@ namespace BTSTACKSERVERLib {
         [MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [ComVisibleAttribute(true)]
         public virtual extern void DUNRemoveConnection([In] int bServer, [In] short nComPort);
+
+        public virtual extern event _IBTDUNApiEvents_StateChangeEventHandler StateChange;
     }
 }

@@ -101,5 +101,45 @@ namespace BTSTACKSERVERLib {
         [DispIdAttribute(15)]
         [ComVisibleAttribute(true)]
         public virtual extern void FTP_RemoveServerConnection();
+
+        public virtual extern void add_OnOpen(_IBTFTPApiEvents_OnOpenEventHandler value);
+
+        public virtual extern void remove_OnOpen(_IBTFTPApiEvents_OnOpenEventHandler value);
+
+        public virtual extern void add_OnClose(_IBTFTPApiEvents_OnCloseEventHandler value);
+
+        public virtual extern void remove_OnClose(_IBTFTPApiEvents_OnCloseEventHandler value);
+
+        public virtual extern void add_OnPut(_IBTFTPApiEvents_OnPutEventHandler value);
+
+        public virtual extern void remove_OnPut(_IBTFTPApiEvents_OnPutEventHandler value);
+
+        public virtual extern void add_OnGet(_IBTFTPApiEvents_OnGetEventHandler value);
+
+        public virtual extern void remove_OnGet(_IBTFTPApiEvents_OnGetEventHandler value);
+
+        public virtual extern void add_OnDelete(_IBTFTPApiEvents_OnDeleteEventHandler value);
+
+        public virtual extern void remove_OnDelete(_IBTFTPApiEvents_OnDeleteEventHandler value);
+
+        public virtual extern void add_OnAbort(_IBTFTPApiEvents_OnAbortEventHandler value);
+
+        public virtual extern void remove_OnAbort(_IBTFTPApiEvents_OnAbortEventHandler value);
+
+        public virtual extern void add_OnProgress(_IBTFTPApiEvents_OnProgressEventHandler value);
+
+        public virtual extern void remove_OnProgress(_IBTFTPApiEvents_OnProgressEventHandler value);
+
+        public virtual extern void add_OnFolderListing(_IBTFTPApiEvents_OnFolderListingEventHandler value);
+
+        public virtual extern void remove_OnFolderListing(_IBTFTPApiEvents_OnFolderListingEventHandler value);
+
+        public virtual extern void add_OnChangeFolder(_IBTFTPApiEvents_OnChangeFolderEventHandler value);
+
+        public virtual extern void remove_OnChangeFolder(_IBTFTPApiEvents_OnChangeFolderEventHandler value);
+
+        public virtual extern void add_OnCreate(_IBTFTPApiEvents_OnCreateEventHandler value);
+
+        public virtual extern void remove_OnCreate(_IBTFTPApiEvents_OnCreateEventHandler value);
     }
 }

@@ -34,5 +34,9 @@ namespace BTSTACKSERVERLib {
         [DispIdAttribute(2)]
         [MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void FAXRemoveConnection([In] int bServer, [In] short nComPort);
+
+        public virtual extern void add_StateChange(_IBTFaxApiEvents_StateChangeEventHandler value);
+
+        public virtual extern void remove_StateChange(_IBTFaxApiEvents_StateChangeEventHandler value);
     }
 }

@@ -110,6 +110,30 @@ namespace BTSTACKSERVERLib {
         [ComVisible(true)]
         [return: MarshalAs(UnmanagedType.Struct)]
         public virtual extern object GAPGetAvailableServicesEx([In, MarshalAs(UnmanagedType.Struct)] object bda, [In] ref int p_list_size, [In] int max_size, [In] int lFilter);
+
+        public virtual extern void add_DiscoveryEvent(_IBTGAPEvents_DiscoveryEventEventHandler value);
+
+        public virtual extern void remove_DiscoveryEvent(_IBTGAPEvents_DiscoveryEventEventHandler value);
+
+        public virtual extern void add_DeviceFound(_IBTGAPEvents_DeviceFoundEventHandler value);
+
+        public virtual extern void remove_DeviceFound(_IBTGAPEvents_DeviceFoundEventHandler value);
+
+        public virtual extern void add_DeviceLost(_IBTGAPEvents_DeviceLostEventHandler value);
+
+        public virtual extern void remove_DeviceLost(_IBTGAPEvents_DeviceLostEventHandler value);
+
+        public virtual extern void add_DeviceFoundNoFilters(_IBTGAPEvents_DeviceFoundNoFiltersEventHandler value);
+
+        public virtual extern void remove_DeviceFoundNoFilters(_IBTGAPEvents_DeviceFoundNoFiltersEventHandler value);
+
+        public virtual extern void add_InquiryComplete(_IBTGAPEvents_InquiryCompleteEventHandler value);
+
+        public virtual extern void remove_InquiryComplete(_IBTGAPEvents_InquiryCompleteEventHandler value);
+
+        public virtual extern void add_LocalServiceStateChange(_IBTGAPEvents_LocalServiceStateChangeEventHandler value);
+
+        public virtual extern void remove_LocalServiceStateChange(_IBTGAPEvents_LocalServiceStateChangeEventHandler value);
     }
     
     /// <summary>
@@ -131,6 +155,10 @@ namespace BTSTACKSERVERLib {
         [DispId(2)]
         [ComVisible(true)]
         public virtual extern void GNWRemoveConnection([In, MarshalAs(UnmanagedType.Struct)] object guid, [In] int bServer);
+
+        public virtual extern void add_StateChange(_IBTGNWApiEvents_StateChangeEventHandler value);
+
+        public virtual extern void remove_StateChange(_IBTGNWApiEvents_StateChangeEventHandler value);
     }
     
     [ComImport()]
@@ -180,6 +208,14 @@ namespace BTSTACKSERVERLib {
         [DispId(8)]
         [ComVisible(true)]
         public virtual extern void HAGAVStreamingQuery(out int plThrottleBytes);
+
+        public virtual extern event _IBTHAGApiEvents_StateChangeEventHandler StateChange;
+
+        public virtual extern event _IBTHAGApiEvents_ConnectRequestEventHandler ConnectRequest;
+
+        public virtual extern event _IBTHAGApiEvents_VRStateChangeEventHandler VRStateChange;
+
+        public virtual extern event _IBTHAGApiEvents_AVStreamingChangeEventHandler AVStreamingChange;
     }
     
     [ComImport()]
@@ -197,6 +233,8 @@ namespace BTSTACKSERVERLib {
         [DispId(2)]
         [ComVisible(true)]
         public virtual extern void HCRPRemoveConnection();
+
+        public virtual extern event _IBTHCRPApiEvents_StateChangeEventHandler StateChange;
     }
     
     [ComImport()]
@@ -277,6 +315,22 @@ namespace BTSTACKSERVERLib {
         [DispId(16)]
         [ComVisible(true)]
         public virtual extern void HSPGetCallerPicture([In] int lCallId, [Out, MarshalAs(UnmanagedType.BStr)] string szFileName);
+
+        public virtual extern void add_StateChange(_IBTHSPApiEvents_StateChangeEventHandler value);
+
+        public virtual extern void remove_StateChange(_IBTHSPApiEvents_StateChangeEventHandler value);
+
+        public virtual extern void add_ConnectRequest(_IBTHSPApiEvents_ConnectRequestEventHandler value);
+
+        public virtual extern void remove_ConnectRequest(_IBTHSPApiEvents_ConnectRequestEventHandler value);
+
+        public virtual extern void add_CallStatusChange(_IBTHSPApiEvents_CallStatusChangeEventHandler value);
+
+        public virtual extern void remove_CallStatusChange(_IBTHSPApiEvents_CallStatusChangeEventHandler value);
+
+        public virtual extern void add_PhoneStatusChange(_IBTHSPApiEvents_PhoneStatusChangeEventHandler value);
+
+        public virtual extern void remove_PhoneStatusChange(_IBTHSPApiEvents_PhoneStatusChangeEventHandler value);
     }
     
     [ComImport()]
@@ -298,6 +352,10 @@ namespace BTSTACKSERVERLib {
         [DispId(2)]
         [ComVisible(true)]
         public virtual extern void HidDisconnect([MarshalAs(UnmanagedType.Struct)] object bda, int lParam);
+
+        public virtual extern void add_StateChanged(_IBTHidApiEvents_StateChangedEventHandler value);
+
+        public virtual extern void remove_StateChanged(_IBTHidApiEvents_StateChangedEventHandler value);
     }
     
     [ComImport()]
@@ -322,5 +380,9 @@ namespace BTSTACKSERVERLib {
         [DispId(3)]
         [ComVisible(true)]
         public virtual extern void LAPDisconnect([In, MarshalAs(UnmanagedType.Struct)] object bda);
+
+        public virtual extern void add_StateChange(_IBTLAPApiEvents_StateChangeEventHandler value);
+
+        public virtual extern void remove_StateChange(_IBTLAPApiEvents_StateChangeEventHandler value);
     }
 }

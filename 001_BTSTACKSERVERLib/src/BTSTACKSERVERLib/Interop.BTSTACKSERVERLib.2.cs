@@ -101,6 +101,11 @@ namespace BTSTACKSERVERLib {
     [ComVisible(true)]
     public virtual extern void MAPDisconnectMessageServerBDA([In] [MarshalAs(UnmanagedType.Struct)] object bda, [In] [MarshalAs(UnmanagedType.BStr)] string serviceName);
 
+    public virtual extern event _IBTMAPApiEvents_StateChangeEventHandler StateChange;
+
+    public virtual extern event _IBTMAPApiEvents_MessageStatusNotifyEventHandler MessageStatusNotify;
+
+    public virtual extern event _IBTMAPApiEvents_ReadMessageCompleteEventHandler ReadMessageComplete;
   }
 
   #endregion
@@ -150,6 +155,17 @@ namespace BTSTACKSERVERLib {
     [ComVisible(true)]
     public virtual extern void ResetConfiguration();
 
+    public virtual extern void add_ConfigurationReset(_IBTMApiEvents_ConfigurationResetEventHandler value);
+
+    public virtual extern void remove_ConfigurationReset(_IBTMApiEvents_ConfigurationResetEventHandler value);
+
+    public virtual extern void add_DeviceReset(_IBTMApiEvents_DeviceResetEventHandler value);
+
+    public virtual extern void remove_DeviceReset(_IBTMApiEvents_DeviceResetEventHandler value);
+
+    public virtual extern void add_DeviceStatus(_IBTMApiEvents_DeviceStatusEventHandler value);
+
+    public virtual extern void remove_DeviceStatus(_IBTMApiEvents_DeviceStatusEventHandler value);
   }
 
   #endregion
@@ -201,6 +217,17 @@ namespace BTSTACKSERVERLib {
     [ComVisible(true)]
     public virtual extern void PBAPFindPhonebookEntryByNumber([In] [MarshalAs(UnmanagedType.BStr)] string phoneNumber, out int lIndex);
 
+    public virtual extern void add_StateChange(_IBTPBAPApiEvents_StateChangeEventHandler value);
+
+    public virtual extern void remove_StateChange(_IBTPBAPApiEvents_StateChangeEventHandler value);
+
+    public virtual extern void add_PBAPReadPhonebookComplete(_IBTPBAPApiEvents_PBAPReadPhonebookCompleteEventHandler value);
+
+    public virtual extern void remove_PBAPReadPhonebookComplete(_IBTPBAPApiEvents_PBAPReadPhonebookCompleteEventHandler value);
+
+    public virtual extern void add_PhonebookStatusChange(_IBTPBAPApiEvents_PhonebookStatusChangeEventHandler value);
+
+    public virtual extern void remove_PhonebookStatusChange(_IBTPBAPApiEvents_PhonebookStatusChangeEventHandler value);
   }
 
   #endregion
@@ -257,6 +284,7 @@ namespace BTSTACKSERVERLib {
     [ComVisible(true)]
     public virtual extern void ProximitySetRSSILock([In] long addr, [In] double nRSSILock);
 
+    public virtual extern event _IBTProximityEvents_OnProximityStatusChangeEventHandler OnProximityStatusChange;
   }
 
   #endregion
@@ -288,6 +316,9 @@ namespace BTSTACKSERVERLib {
     [ComVisible(true)]
     public virtual extern void SPPRemoveConnection([In] int bServer, [In] short nComPort);
 
+    public virtual extern void add_StateChange(_IBTSPPApiEvents_StateChangeEventHandler value);
+
+    public virtual extern void remove_StateChange(_IBTSPPApiEvents_StateChangeEventHandler value);
   }
 
   #endregion
@@ -349,6 +380,21 @@ namespace BTSTACKSERVERLib {
     [ComVisible(true)]
     public virtual extern void SYNC_Backup([In] [MarshalAs(UnmanagedType.Struct)] object bda, [In] [MarshalAs(UnmanagedType.Struct)] object guid, [In] int lDataTypes, [In] [MarshalAs(UnmanagedType.BStr)] string szPath);
 
+    public virtual extern void add_OnSynchronize(_IBTSYNCApiEvents_OnSynchronizeEventHandler value);
+
+    public virtual extern void remove_OnSynchronize(_IBTSYNCApiEvents_OnSynchronizeEventHandler value);
+
+    public virtual extern void add_OnProgress(_IBTSYNCApiEvents_OnProgressEventHandler value);
+
+    public virtual extern void remove_OnProgress(_IBTSYNCApiEvents_OnProgressEventHandler value);
+
+    public virtual extern void add_OnAbort(_IBTSYNCApiEvents_OnAbortEventHandler value);
+
+    public virtual extern void remove_OnAbort(_IBTSYNCApiEvents_OnAbortEventHandler value);
+
+    public virtual extern void add_OnObject(_IBTSYNCApiEvents_OnObjectEventHandler value);
+
+    public virtual extern void remove_OnObject(_IBTSYNCApiEvents_OnObjectEventHandler value);
   }
 
   #endregion
@@ -368,6 +414,7 @@ namespace BTSTACKSERVERLib {
     [ComVisible(true)]
     public virtual extern void SYNC_AcceptRequest([In] int lHandle, [In] int bAccept);
 
+    public virtual extern event _IBTSYNCDataCallbackEvents_OnDataRequestEventHandler OnDataRequest;
   }
 
   #endregion

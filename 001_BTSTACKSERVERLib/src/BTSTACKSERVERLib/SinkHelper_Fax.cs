@@ -4,14 +4,16 @@ using System.Runtime.InteropServices;
 namespace BTSTACKSERVERLib
 {
     /// <summary>
-    /// Dispatch event interface the fax sink helper is exposed as; it has no members, so COM calls
-    /// reach the helper's methods by late binding.
+    /// Dispatch event interface the fax sink helper is exposed as; the server calls StateChange
+    /// through its DispId.
     /// </summary>
     [Guid("631F4EC1-BBC3-11D4-A1FB-0090960218CB")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComVisible(true)]
     public interface _IBTFaxApiEvents
     {
+        [DispId(1)]
+        void StateChange(object DeviceAddr, [InAttribute()] object Filename, [InAttribute()] object DestinationFilename, [InAttribute()] object TotalWritten, short RecipID, uint OpType);
     }
 
     /// <summary>

@@ -7,6 +7,7 @@ namespace BTSTACKSERVERLib
     /// Event interface the file transfer provider implements; each add and remove pair shares the
     /// dispatch id of its event.
     /// </summary>
+    [ComEventInterface(typeof(_IBTFTPApiEvents), typeof(_IBTFTPApiEvents_EventProvider))]
     [Guid("AFE45C35-2582-49F5-8D0F-277BB9B7708F")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComVisible(true)]

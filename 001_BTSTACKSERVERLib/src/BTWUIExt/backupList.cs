@@ -96,10 +96,10 @@ namespace BTWUIExt
 								ulong currentTime = 0, latestTime = 0;
 								// _backupDetails is the directory being scanned; stamps compare as
 								// numbers, e.g. 200903151430 > 200902011200.
-								string thisDate = _backupDetails.BackupDateTimeCommandLine;
-								string latestDate = _backupLatest.BackupDateTimeCommandLine;
 								try
 								{
+									string thisDate = _backupDetails.BackupDateTimeCommandLine;
+									string latestDate = _backupLatest.BackupDateTimeCommandLine;
 									currentTime = UInt64.Parse(thisDate);
 									latestTime = UInt64.Parse(latestDate);
 
@@ -129,11 +129,10 @@ namespace BTWUIExt
 					_backupDetails = new backupDetails(subDir.Name);
 					ulong currentDateTime = 0;
 					ulong latestTime = 0;
-					string thisDate = _backupDetails.BackupDateTimeCommandLine;
-					string latestDate = _backupLatest.BackupDateTimeCommandLine;
-					
 					try
 					{
+						string thisDate = _backupDetails.BackupDateTimeCommandLine;
+						string latestDate = _backupLatest.BackupDateTimeCommandLine;
 						currentDateTime = UInt64.Parse(thisDate);
 						latestTime = UInt64.Parse(latestDate);
 						// Directories with the same stamp also match, so more than one may be
@@ -207,10 +206,10 @@ namespace BTWUIExt
 							{
 								//determine if this one is latest
 								ulong currentTime = 0, latestTime = 0;
-								string thisDate = _backupDetails.BackupDateTimeCommandLine;
-								string latestDate = _backupLatest.BackupDateTimeCommandLine;
 								try
 								{
+									string thisDate = _backupDetails.BackupDateTimeCommandLine;
+									string latestDate = _backupLatest.BackupDateTimeCommandLine;
 									currentTime = UInt64.Parse(thisDate);
 									latestTime = UInt64.Parse(latestDate);
 
@@ -237,11 +236,10 @@ namespace BTWUIExt
 					_backupDetails = new backupDetails(subDir.Name);
 					ulong currentDateTime = 0;
 					ulong latestTime = 0;
-					string thisDate = _backupDetails.BackupDateTimeCommandLine;
-					string latestDate = _backupLatest.BackupDateTimeCommandLine;
-
 					try
 					{
+						string thisDate = _backupDetails.BackupDateTimeCommandLine;
+						string latestDate = _backupLatest.BackupDateTimeCommandLine;
 						currentDateTime = UInt64.Parse(thisDate);
 						latestTime = UInt64.Parse(latestDate);
 						if (currentDateTime == latestTime)

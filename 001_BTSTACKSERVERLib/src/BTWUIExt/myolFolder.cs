@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using System.IO;
-using Utilities;
 using Microsoft.Office.Interop.Outlook;
 
 namespace BTWUIExt
@@ -33,7 +32,8 @@ namespace BTWUIExt
 			Folders f;
 			if (rootFolder == null)
 			{
-				
+				// A new tree starts with no selection, so an earlier window's pick is not taken.
+				g_selectedFolder = null;
 				Microsoft.Office.Interop.Outlook.NameSpace ns = app.GetNamespace("MAPI");
 				f = ns.Folders;
 				rootFolder = (Microsoft.Office.Interop.Outlook.Folder)f.GetFirst();

@@ -39,10 +39,10 @@ namespace BTWUIExt
 		public void ParseCallbackInt(wbtapiM.BTWVCalObject o)
 		{
 			// The pattern is already lowercased, so this match ignores case.
-			if (o.GetEndDate().ToLower().Contains(_strSearchPattern) ||
+			if (!_stopParsing && (o.GetEndDate().ToLower().Contains(_strSearchPattern) ||
 				o.GetEventDescription().ToLower().Contains(_strSearchPattern) ||
 				o.GetEventSummary().ToLower().Contains(_strSearchPattern) ||
-				o.GetStartDate().ToLower().Contains(_strSearchPattern))
+				o.GetStartDate().ToLower().Contains(_strSearchPattern)))
 			{
 				if (_backupDetails == null)
 				{
@@ -59,8 +59,8 @@ namespace BTWUIExt
 				_backupType._path = _sCurTypePath;
 				_backupType._searchCriteria = _strSearchPattern;
 
-				// Setting _stopParsing makes the file loop stop after the current file, so each
-				// type is added at most once per backup.
+				// Setting _stopParsing skips the rest of the current file's items and stops the file
+				// loop after it, so each type is added at most once per backup.
 				_curTypeName = backupType.typeName.typeUnknown;
 				_sCurTypePath = null;
 				_stopParsing = true;
@@ -78,7 +78,7 @@ namespace BTWUIExt
 
 		public void ParseCallbackInt(wbtapiM.BTWPIMObject o)
 		{
-			if (o.GetTitle().ToLower().Contains(_strSearchPattern) ||
+			if (!_stopParsing && (o.GetTitle().ToLower().Contains(_strSearchPattern) ||
 			    o.GetLastName().ToLower().Contains(_strSearchPattern) ||
 				o.GetFirstName().ToLower().Contains(_strSearchPattern) ||
 				o.GetSuffix().ToLower().Contains(_strSearchPattern) ||
@@ -92,7 +92,7 @@ namespace BTWUIExt
 				o.GetEmail().ToLower().Contains(_strSearchPattern) ||
 				o.GetNote().ToLower().Contains(_strSearchPattern) ||
 				o.GetMobilePhone().ToLower().Contains(_strSearchPattern)
-				)
+				))
 			{
 				if (_backupDetails == null)
 				{

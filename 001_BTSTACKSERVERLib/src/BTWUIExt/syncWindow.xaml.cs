@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.IO;
 using System.Windows.Media.Imaging;
 using System.Threading;
-using Utilities;
 
 namespace BTWUIExt
 {
@@ -61,8 +60,7 @@ namespace BTWUIExt
 		{
 			App.m_btwConfig.ODS(false, "+syncWindow.onOK");
 
-			// g_selectedFolder is static, so it may still hold a node from an earlier window if
-			// nothing here was checked.
+			// g_selectedFolder is null when no folder of this window's tree matched or was checked.
 			if (myolFolder.g_selectedFolder != null)
 			{
 				if (_selectedFolder != myolFolder.g_selectedFolder.Name)

@@ -5,7 +5,6 @@ namespace MiniDashboardLib {
 	/// Methods from USBA to Keypad are single bits, 1 through 256, one per method; Max is 257,
 	/// which is not a bit and not a method.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("5275D8E7-D292-470F-B7F2-90136EE25A5C", "MiniDashboardLib.Enum_WPSConfigMethod")]
 	public enum Enum_WPSConfigMethod {
 		
 		WPSConfigMethodNone = 0,

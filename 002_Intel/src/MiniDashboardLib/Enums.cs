@@ -3,7 +3,6 @@ using System.Security.Permissions;
 
 namespace MiniDashboardLib
 {
-    [TypeIdentifier("5275D8E7-D292-470F-B7F2-90136EE25A5C", "MiniDashboardLib.Enum_ConnectionStatus")]
     public enum Enum_ConnectionStatus : int
     {
         /// <summary>
@@ -24,7 +23,6 @@ namespace MiniDashboardLib
     /// <summary>
     /// Zero means no error; every other value names a failure.
     /// </summary>
-    [TypeIdentifier("5275D8E7-D292-470F-B7F2-90136EE25A5C", "MiniDashboardLib.Enum_EngineError")]
     public enum Enum_EngineError : int
     {
         ErrorNoError = 0,
@@ -60,7 +58,6 @@ namespace MiniDashboardLib
     /// <summary>
     /// Numbers must match the native library's algorithm values.
     /// </summary>
-    [TypeIdentifier("5275D8E7-D292-470F-B7F2-90136EE25A5C", "MiniDashboardLib.Enum_IntelAlgorithm")]
     public enum Enum_IntelAlgorithm : int
     {
         IntelAlgorithm_UnknownAlg = 0,
@@ -76,7 +73,6 @@ namespace MiniDashboardLib
     /// <summary>
     /// Numbers must match the native library's authentication mode values.
     /// </summary>
-    [TypeIdentifier("5275D8E7-D292-470F-B7F2-90136EE25A5C", "MiniDashboardLib.Enum_IntelAuthMode")]
     public enum Enum_IntelAuthMode : int
     {
         IntelAuthMode_UnknownAuth = 0,

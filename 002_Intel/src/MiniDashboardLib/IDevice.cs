@@ -7,7 +7,6 @@ namespace MiniDashboardLib {
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
 	[System.Runtime.InteropServices.GuidAttribute("5E7CB340-349A-4CB4-BCE7-DAEA08535D63")]
-	[System.Runtime.InteropServices.TypeIdentifierAttribute()]
 	public interface IDevice {
 		
 		/// <summary>

@@ -6,7 +6,6 @@ namespace MiniDashboardLib {
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
 	[System.Runtime.InteropServices.GuidAttribute("A400D3D1-DDA7-4775-9A34-C5811E1E04BE")]
-	[System.Runtime.InteropServices.TypeIdentifierAttribute()]
 	public interface IService {
 		
 		[System.Runtime.InteropServices.DispIdAttribute(1)]

@@ -5,6 +5,5 @@ namespace MiniDashboardLib {
 	/// Each array arrives as a COM SAFEARRAY of IDispatch pointers, so elements are objects to cast
 	/// to the device interface; any of the three may be empty.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("5275D8E7-D292-470F-B7F2-90136EE25A5C", "MiniDashboardLib._IControllerEvents_DeviceListChangedEventHandler")]
 	public delegate void _IControllerEvents_DeviceListChangedEventHandler([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType=System.Runtime.InteropServices.VarEnum.VT_DISPATCH)] object[] addedDevices, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType=System.Runtime.InteropServices.VarEnum.VT_DISPATCH)] object[] removedDevices, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType=System.Runtime.InteropServices.VarEnum.VT_DISPATCH)] object[] changedDevices) ;
 }

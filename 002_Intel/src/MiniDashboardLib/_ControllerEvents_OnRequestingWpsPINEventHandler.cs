@@ -5,6 +5,5 @@ namespace MiniDashboardLib {
 	/// The sender is an IDispatch object; the handler must assign the out PIN, which arrives back
 	/// as a BSTR.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("5275D8E7-D292-470F-B7F2-90136EE25A5C", "MiniDashboardLib._IControllerEvents_OnRequestingWpsPINEventHandler")]
 	public delegate void _IControllerEvents_OnRequestingWpsPINEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object sender, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] out string pin) ;
 }

@@ -6,7 +6,6 @@ namespace MiniDashboardLib {
 	/// </summary>
 	[System.Runtime.InteropServices.ComImportAttribute()]
 	[System.Runtime.InteropServices.GuidAttribute("D6701A7D-E2A3-4DEF-880B-C572F57D86B0")]
-	[System.Runtime.InteropServices.TypeIdentifierAttribute()]
 	[System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _IServiceEvents {
 		

@@ -7,7 +7,6 @@ namespace MiniDashboardLib {
 	[System.Runtime.InteropServices.ComImportAttribute()]
 	[System.Runtime.InteropServices.GuidAttribute("D6701A7D-E2A3-4DEF-880B-C572F57D86B0")]
 	[System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(MiniDashboardLib._IServiceEvents), typeof(MiniDashboardLib._IServiceEvents))]
-	[System.Runtime.InteropServices.TypeIdentifierAttribute("5275D8E7-D292-470F-B7F2-90136EE25A5C", "MiniDashboardLib._IServiceEvents_Event")]
 	public interface _IServiceEvents_Event {
 		
 		/// <summary>

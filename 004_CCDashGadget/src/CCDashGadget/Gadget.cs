@@ -62,7 +62,7 @@ namespace CCDashGadget
         {
             try
             {
-                _Controller = (MiniDashboardLib.Controller)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("{5CF0DE1F-520A-4A44-8166-0AB2C4AA8B75}")));                
+                _Controller = new MiniDashboardLib.Controller();
             }
             catch (System.Exception)
             {

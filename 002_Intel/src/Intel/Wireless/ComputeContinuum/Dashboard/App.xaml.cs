@@ -178,9 +178,11 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard
             Emoticons.LoadDB();
 
             Favorites = new FavoriteHelper();
-            PanLibrary = new PanLibrary();
-            DataStore = new DataStore();
-            ServiceController = new ServiceController();
+            // One engine controller is the local device; the three share it.
+            var controller = new MiniDashboardLib.Controller();
+            PanLibrary = new PanLibrary(controller);
+            DataStore = new DataStore(controller);
+            ServiceController = new ServiceController(controller);
 
             ShowHomeView();
 

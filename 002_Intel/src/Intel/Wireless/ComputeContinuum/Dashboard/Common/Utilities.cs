@@ -169,7 +169,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Common
             try
             {
                 Type classType = Type.GetTypeFromCLSID(new Guid("5CF0DE1F-520A-4A44-8166-0AB2C4AA8B75"));
-                _Controller = (MiniDashboardLib.Controller)(System.Activator.CreateInstance(classType));
+                _Controller = new MiniDashboardLib.Controller();
                 _Controller.Initialize();
             }
             catch (Exception)

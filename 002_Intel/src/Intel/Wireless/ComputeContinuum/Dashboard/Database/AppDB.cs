@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
-using Intel.Wireless.ComputeContinuum.Dashboard.Framework;
 using Intel.Wireless.ComputeContinuum.Dashboard.Model;
 using System.Text;
 using System.Xml;

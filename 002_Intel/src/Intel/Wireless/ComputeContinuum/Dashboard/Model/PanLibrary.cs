@@ -1,5 +1,4 @@
 using System.Threading;
-using CCDash;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
 using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
 using Microsoft.Win32;
@@ -32,6 +31,26 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Model
         public event System.Action HotSpotChangedEvent;
         public event System.Action ICSChangedEvent;
         #endregion
+
+        /// <summary>
+        /// Takes the engine and follows the states it reports (it reports them all once the
+        /// dashboard is ready).
+        /// </summary>
+        public PanLibrary(MiniDashboardLib.Controller controller)
+        {
+            _Controller = controller;
+
+            _Controller.OnEngineError += Controller_OnEngineError;
+            _Controller.OnReplyRequested += Controller_OnReplyRequested;
+            _Controller.OnDiscoveryStarted += Controller_OnDiscoveryStarted;
+            _Controller.OnDiscoveryEnded += Controller_OnDiscoveryEnded;
+            _Controller.OnAdapterAvailableStatusChanged += Controller_AdapterAvailableStatusChanged;
+            _Controller.OnSoftwareRadioStatusChanged += Controller_SoftwareRadioStatusChanged;
+            _Controller.OnHardwareRadioStatusChanged += Controller_HardwareRadioStatusChanged;
+            _Controller.OnMyWiFiOnOffStatusChanged += Controller_MyWiFiOnOffStatusChanged;
+            _Controller.OnICSEnabledStatusChanged += Controller_ICSEnabledStatusChanged;
+            _Controller.OnHotSpotStatusChanged += Controller_HotSpotStatusChanged;
+        }
 
         /// <summary>
         /// The sender can be the controller, a device or a service, and the log text is chosen to
@@ -96,10 +115,10 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Model
                 // This is the first message in the Dashboard
                 case MiniDashboardLib.Enum_ReplyRequestType.IsDashboardReady:
                     // The dashboard reports itself ready only when at least one device is known.
-                    // With zero devices it answers Reply_DEVICEISNOTPAIRED.
+                    // With zero devices it answers Reply_IDNO.
                     response = ((App.HomeViewModel.GetDeviceCount() > 0) ? 
-                        MiniDashboardLib.Enum_ReplyRequestResponse.Reply_DASHBOARDREADY :
-                        MiniDashboardLib.Enum_ReplyRequestResponse.Reply_DEVICEISNOTPAIRED);
+                        MiniDashboardLib.Enum_ReplyRequestResponse.Reply_IDYES :
+                        MiniDashboardLib.Enum_ReplyRequestResponse.Reply_IDNO);
                     break;
 
                 //Case "Connect to service" (Firmware request)

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
-using Microsoft.Expression.Controls;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.Resources
 {

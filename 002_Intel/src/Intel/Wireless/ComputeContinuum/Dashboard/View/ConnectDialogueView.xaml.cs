@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Intel.Wireless.ComputeContinuum.Dashboard.Utility;
 using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.View

@@ -73,8 +73,6 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
 
         private static void isAvailableChanged(DependencyObject o, DependencyPropertyChangedEventArgs e)
         {
-            // "NormalState" and "MouseOverState"/"MouseOutState" are not declared in the XAML, so
-            // for them GoToElementState finds no state, returns false and changes nothing.
             if ((bool)e.NewValue)
             {
                 VisualStateManager.GoToElementState(o as DeviceNodeView, "NormalState", true);

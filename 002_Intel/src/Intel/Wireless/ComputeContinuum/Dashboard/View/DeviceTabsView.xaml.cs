@@ -6,8 +6,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Input;
 
 using MiniDashboardLib;
-using MiniDashboardLib.DataModel;
-using MiniDashboardLib.ClientTasks;
 using Intel.Wireless.ComputeContinuum.Dashboard.View.Widgets;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
 using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
@@ -260,7 +258,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
             // DeviceNode is read through its base Node to reach NodeType and DVM.
             draggednode = e.Data.GetData(typeof(DeviceNode)) as Node;
 
-            if (draggednode.NodeType == Enum_DeviceNodeType.DevNode_Device)
+            if (draggednode.NodeType == NodeType.Device)
             {
                 if (draggednode.DVM.Device.MiniDashDevice.IsFavorite)
                 {
@@ -294,7 +292,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
 
             draggednode = e.Data.GetData(typeof(DeviceNode)) as Node;
 
-            if (draggednode.NodeType == Enum_DeviceNodeType.DevNode_Device)
+            if (draggednode.NodeType == NodeType.Device)
             {
                 if (draggednode.DVM.Device.MiniDashDevice.IsFavorite)
                 {
@@ -334,7 +332,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
 
             // Only favorite device nodes are acted on. Other node types and non-favorite devices
             // are accepted by DragOver but change nothing when dropped.
-            if (draggednode.NodeType == Enum_DeviceNodeType.DevNode_Device)
+            if (draggednode.NodeType == NodeType.Device)
             {
                 if (draggednode.DVM.Device.MiniDashDevice.IsFavorite)
                 {

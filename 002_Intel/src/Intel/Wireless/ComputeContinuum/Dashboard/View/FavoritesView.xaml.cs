@@ -40,6 +40,24 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
             App.HomeViewModel.ToggleMyWiFiCommand.Execute(null);
         }
 
+        private void OnAddGroupClicked(object sender, RoutedEventArgs e)
+        {
+            App.Favorites.CreateNewFavoriteFolder();
+        }
+
+        /// <summary>
+        /// Back leaves the open favorite group for the top level.
+        /// </summary>
+        private void OnBackClicked(object sender, RoutedEventArgs e)
+        {
+            App.HomeViewModel.ApplyFilterCommand.Execute(new object[] { "CurrentlyOpenedFavoritesFolderId", Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.CurrentFilters.DEFAULT_CurrentlyOpenedFavoritesFolderId });
+        }
+
+        private void OnOfflineFavoritesChanged(object sender, RoutedEventArgs e)
+        {
+            App.HomeViewModel.ApplyFilterCommand.Execute(new object[] { "IncludeOfflineFavorites", this.CB_FavoriteOfflineFavorites.IsChecked == true });
+        }
+
         /// <summary>
         /// Method when Show Offline Favorites link is clicked
         /// </summary>

@@ -23,5 +23,19 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
         {
             App.HomeViewModel.RefreshCommand.Execute(null);
         }
+
+        /// <summary>
+        /// The check box groups the nearby devices into category folders; Back leaves the open
+        /// category folder.
+        /// </summary>
+        private void OnGroupByTypeChanged(object sender, RoutedEventArgs e)
+        {
+            App.HomeViewModel.ApplyFilterCommand.Execute(new object[] { "GetCategoryFolders", this.CB_NearbyGroupByType.IsChecked == true });
+        }
+
+        private void OnBackClicked(object sender, RoutedEventArgs e)
+        {
+            App.HomeViewModel.ApplyFilterCommand.Execute(new object[] { "CurrentlyOpenedCategoryFolder", Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.CurrentFilters.DEFAULT_CurrentlyOpenedCategoryFolder });
+        }
     }
 }

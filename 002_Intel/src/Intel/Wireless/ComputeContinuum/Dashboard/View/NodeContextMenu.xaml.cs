@@ -1,4 +1,6 @@
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
+using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
+using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -15,6 +17,44 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
         public NodeContextMenu()
         {
             this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// The menu's DataContext is the node it was opened on: a device offers Block, a favorite
+        /// group offers Rename and Delete. A node with nothing to offer closes the menu.
+        /// </summary>
+        private void OnOpened(object sender, RoutedEventArgs e)
+        {
+            bool isDevice = this.DataContext is DeviceNode;
+            bool isGroup = this.DataContext is FavoriteFolderNode;
+
+            this.BlockMenuItem.Visibility = isDevice ? Visibility.Visible : Visibility.Collapsed;
+            this.RenameMenuItem.Visibility = isGroup ? Visibility.Visible : Visibility.Collapsed;
+            this.DeleteMenuItem.Visibility = isGroup ? Visibility.Visible : Visibility.Collapsed;
+
+            if (!isDevice && !isGroup)
+            {
+                this.IsOpen = false;
+            }
+        }
+
+        private void OnBlockClicked(object sender, RoutedEventArgs e)
+        {
+            Node node = this.DataContext as Node;
+            if (CCDashDialog.ShowBlockDeviceDlg(node) == DialogButtonType.Block)
+            {
+                node.DVM.Device.MiniDashDevice.IsBlocked = true;
+            }
+        }
+
+        private void OnRenameClicked(object sender, RoutedEventArgs e)
+        {
+            App.Favorites.RenameFavoriteFolder((FavoriteFolderNode)this.DataContext);
+        }
+
+        private void OnDeleteClicked(object sender, RoutedEventArgs e)
+        {
+            App.Favorites.RemoveFavoriteFolder((FavoriteFolderNode)this.DataContext);
         }
     }
 }

@@ -15,13 +15,10 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
     using System.Windows.Controls.Primitives;
     using Intel.FileSync;
     using Intel.FileSync.Data.DataModel;
-    using Intel.Wireless.ComputeContinuum.Dashboard.Command;
     using Intel.Wireless.ComputeContinuum.Dashboard.Properties;
     using Intel.Wireless.ComputeContinuum.Dashboard.View.DialogEmbedded;
-    using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.Helper;
     using Intel.Wireless.ComputeContinuum.Dashboard.Service;
     using Intel.Wireless.ComputeContinuum.Dashboard.Common;
-    using Intel.Wireless.ComputeContinuum.Dashboard.Common.Helpers;
 
     public partial class SyncView : UserControl
     {

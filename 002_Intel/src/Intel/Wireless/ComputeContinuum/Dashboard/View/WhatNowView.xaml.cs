@@ -10,6 +10,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
         public WhatNowView()
         {
             InitializeComponent();
+            DataContext = new Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.WhatCanIDoNowViewModel();
         }
     }
 }

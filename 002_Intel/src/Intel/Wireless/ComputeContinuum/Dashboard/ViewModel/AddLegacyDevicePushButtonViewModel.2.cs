@@ -3,7 +3,6 @@ using System.Windows;
 using Intel.Wireless.ComputeContinuum.Dashboard.View;
 using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
-using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.Commands;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 {
@@ -11,5 +10,5 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
     /// Raised once per legacy-device attempt with its outcome; the meaning of parameters depends on
     /// the raiser.
     /// </summary>
-    public delegate void AddingLegacyDeviceConnectionStatusChangedDelegate(bool isSucceed, object[] parameters);
+    public delegate void AddingLegacyDeviceConnectionStatusChangedDelegate(bool isSucceed, params object[] parameters);
 }

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
-using Intel.Wireless.ComputeSync.ClientServiceRef;
-using Intel.Wireless.ComputeSync.Client;
-using Intel.Wireless.ComputeSync.ServiceLib;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 {

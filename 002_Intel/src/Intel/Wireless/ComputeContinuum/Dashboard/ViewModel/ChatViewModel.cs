@@ -953,6 +953,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 
 			// Add guy to invited list
 			mInvitedDvms.Add(inNode);
+			HookReceiveBytes(inNode, true);
 			base.OnPropertyChanged("AddChatParticipantsList");
 			base.OnPropertyChanged("RemoveChatParticipantsList");
 			base.OnPropertyChanged("RemovePaticipantBtnEnabled");
@@ -981,6 +982,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 
 			// Remove guy from invitedDvm collection
 			InvitedDvms.Remove(inNode);
+			HookReceiveBytes(inNode, false);
 			base.OnPropertyChanged("AddChatParticipantsList");
 			base.OnPropertyChanged("RemoveChatParticipantsList");
 		}

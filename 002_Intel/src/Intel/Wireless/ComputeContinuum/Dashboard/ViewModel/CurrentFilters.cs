@@ -73,5 +73,52 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
             get; 
             set; 
         }
+
+        /// <summary>
+        /// The Nearby tab shows available devices (all with IncludeOffline) of the opened category
+        /// folder, within range and matching the search text.
+        /// </summary>
+        public bool IsShownInNearby(NodeViewModel dvm)
+        {
+            if (!IncludeOffline && !dvm.IsAvailable)
+            {
+                return false;
+            }
+            if (CurrentlyOpenedCategoryFolder != DeviceCategory.None && dvm.Device.Category != CurrentlyOpenedCategoryFolder)
+            {
+                return false;
+            }
+            return IsInRangeAndSearch(dvm);
+        }
+
+        /// <summary>
+        /// The Favorites tab shows favorite devices, offline ones only with IncludeOfflineFavorites,
+        /// within range and matching the search text.
+        /// </summary>
+        public bool IsShownInFavorites(NodeViewModel dvm)
+        {
+            if (!dvm.IsFavorite)
+            {
+                return false;
+            }
+            if (!IncludeOfflineFavorites && !dvm.IsAvailable)
+            {
+                return false;
+            }
+            return IsInRangeAndSearch(dvm);
+        }
+
+        /// <summary>
+        /// Range 5 (the widest) takes every signal level from zero bars up; each step down needs one
+        /// more bar. The search text matches anywhere in the name, ignoring case.
+        /// </summary>
+        private bool IsInRangeAndSearch(NodeViewModel dvm)
+        {
+            if (!string.IsNullOrEmpty(SearchString) && dvm.DisplayName.IndexOf(SearchString.Trim(), StringComparison.OrdinalIgnoreCase) < 0)
+            {
+                return false;
+            }
+            return (int)dvm.Device.MiniDashDevice.SignalBars >= DEFAULT_Range - Range;
+        }
     }
 }

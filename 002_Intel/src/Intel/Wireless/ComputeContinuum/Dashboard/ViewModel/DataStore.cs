@@ -5,7 +5,6 @@ using MiniDashboardLib;
 using Intel.Wireless.ComputeContinuum.Dashboard.Model;
 using Intel.Wireless.ComputeContinuum.Dashboard.Interface;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
-using Microsoft.Expression.Interactivity.Core;
 using System.Windows;
 
 
@@ -23,6 +22,19 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
         public event EventHandler<ConnectionStatusChangedEventArgs> ConnectionStatusChangedEvent;
 
         #endregion Events
+
+        /// <summary>
+        /// Takes the engine and follows its device list, connection and local service changes.
+        /// </summary>
+        public DataStore(Controller controller)
+        {
+            _Controller = controller;
+            _AllDevices = new Dictionary<string, NodeViewModel>();
+
+            _Controller.DeviceListChanged += _controller_DeviceListChanged;
+            _Controller.OnConnectionStatusChanged += Controller_ConnectionStatusChanged;
+            _Controller.LocalServiceEnabledStateChanged += Controller_LocalServiceEnabledStateChanged;
+        }
 
 
         #region Event handlers
@@ -216,11 +228,11 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
                 foreach (CCService service in curNode.Device.SupportedServices)
                 {
                     if ((service.MiniDashService.ConnectionStatus == Enum_ConnectionStatus.Connecting ||
-                        service.MiniDashService.ConnectionStatus == Enum_ConnectionStatus.Connected ||
+                        service.MiniDashService.ConnectionStatus == Enum_ConnectionStatus.IPConnected ||
                         service.MiniDashService.ConnectionStatus == Enum_ConnectionStatus.SocketConnected)
                         )
                     {
-                        if (includeBasicConnections || service.MiniDashService.ServiceType != Enum_ServiceType.ServiceType_Basic)
+                        if (includeBasicConnections || service.MiniDashService.ServiceType != Enum_ServiceType.BasicP2PConnection)
                         {
                             if (includeWiredConnections || service.MiniDashService.Device.IsP2PConnected)
                             {
@@ -253,11 +265,11 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
                 {
                     if (
                         curService.MiniDashService.ConnectionStatus == Enum_ConnectionStatus.Connecting ||
-                        curService.MiniDashService.ConnectionStatus == Enum_ConnectionStatus.Connected ||
+                        curService.MiniDashService.ConnectionStatus == Enum_ConnectionStatus.IPConnected ||
                         ( curService.MiniDashService.ConnectionStatus == Enum_ConnectionStatus.SocketConnected )
                         )
                     {
-                        if ( disconnectBasicConnections || curService.MiniDashService.ServiceType != Enum_ServiceType.ServiceType_Basic )
+                        if ( disconnectBasicConnections || curService.MiniDashService.ServiceType != Enum_ServiceType.BasicP2PConnection )
                         {
                             if ( disconnectWiredConnections || curService.MiniDashService.Device.IsP2PConnected )
                             {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Windows.Media;
 using System.Windows.Input;
 using System.IO;
-using Sync.Dispatcher;
 using System.Threading;
 using System.Windows.Threading;
 using MiniDashboardLib;

@@ -5,7 +5,6 @@ using System.Windows;
 using Intel.Wireless.ComputeContinuum.Dashboard.View;
 using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
-using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.Commands;
 using System.Text.RegularExpressions;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel

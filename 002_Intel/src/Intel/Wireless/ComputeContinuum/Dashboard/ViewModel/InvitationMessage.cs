@@ -4,7 +4,6 @@ using System.Timers;
 using Intel.Wireless.ComputeContinuum.Dashboard.View;
 using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
-using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.Commands;
 
 using MiniDashboardLib;
 
@@ -13,11 +12,6 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Model;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 {
-    /// <summary>
-    /// Lets a view model ask its view to close.
-    /// </summary>
-    public delegate void CloseViewDelegate();
-
     /// <summary>
     /// Service view models bound to one remote device; ServiceDisconnected is how they learn that
     /// device went away.

@@ -16,6 +16,8 @@ using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 {
+    using Service = MiniDashboardLib.Service;
+
     /// <summary>
     /// The Service controller is the vessel that handles dispatching logic for
     /// Services.  For example, when a "Chat" service is connected, the 
@@ -47,6 +49,22 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
         public ObservableCollection<Window> ActiveServiceWindows
         {
             get { return _ActiveServiceWindows; }
+        }
+
+        /// <summary>
+        /// Takes the engine and follows its connection changes, WPS PIN prompts and legacy-add
+        /// results.
+        /// </summary>
+        public ServiceController(MiniDashboardLib.Controller controller)
+        {
+            _Controller = controller;
+            _ActiveServiceWindows = new ObservableCollection<Window>();
+
+            _Controller.OnConnectionStatusChanged += Controller_OnConnectionStatusChanged;
+            _Controller.OnRequestingWpsPIN += Controller_OnRequestingWpsPIN;
+            _Controller.OnDisplayWpsPIN += Controller_OnDisplayWpsPIN;
+            _Controller.OnAddingLegacyDeviceSucceeded += Controller_OnAddingLegacyDeviceSucceeded;
+            _Controller.OnAddingLegacyDeviceFailed += Controller_OnAddingLegacyDeviceFailed;
         }
 
         public void Connect(NodeViewModel dvm, Enum_ServiceType serviceType)
@@ -145,9 +163,9 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 
             Log.WriteToLog(string.Format("Enter: ServiceController.HandleOnConnectionStatusChanged -- {0} - {1}", newStatus, changedService.ServiceType), Enum_LogEntrySeverity.LogInfo);
 
-            // ConnectionDenied goes through the same path as Connecting, so a window can open, or
+            // ServiceUnavailable (denied) goes through the same path as Connecting, so a window can open, or
             // PIN dialogs close, even for a denied connection.
-            if (newStatus == Enum_ConnectionStatus.Connecting || newStatus == Enum_ConnectionStatus.ConnectionDenied || newStatus == Enum_ConnectionStatus.SocketConnected)
+            if (newStatus == Enum_ConnectionStatus.Connecting || newStatus == Enum_ConnectionStatus.ServiceUnavailable || newStatus == Enum_ConnectionStatus.SocketConnected)
             {
                 RespondToServiceStateChange(changedService, false);
             }
@@ -161,10 +179,10 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
                 Log.WriteToLog( "Inside ServiceController.HandleOnConnectionStatusChanged. Status = Enum_ConnectionStatus.ConnectionError" , Enum_LogEntrySeverity.LogInfo );
             }
 
-            // Connecting and ConnectionDenied leave a pending add-to-chat request in place so that
+            // Connecting and ServiceUnavailable (denied) leave a pending add-to-chat request in place so that
             // the later SocketConnected can complete it. Every other status, including
             // Disconnected and ConnectionError, ends the request.
-            if (newStatus != Enum_ConnectionStatus.Connecting && newStatus != Enum_ConnectionStatus.ConnectionDenied)
+            if (newStatus != Enum_ConnectionStatus.Connecting && newStatus != Enum_ConnectionStatus.ServiceUnavailable)
             {
                 _AddToExistingChatSession = null;
                 _AddedToChatSession = false;

@@ -3,7 +3,6 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
     using System.Collections;
     using System.Collections.Generic;
 
-    using Intel.Wireless.ComputeContinuum.Dashboard.Command;
     using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
     using System.Windows.Media;
     using Intel.Wireless.ComputeContinuum.Dashboard.View.DialogEmbedded;

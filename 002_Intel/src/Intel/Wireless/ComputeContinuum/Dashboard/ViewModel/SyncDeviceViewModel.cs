@@ -5,7 +5,6 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
     using System.Linq;
 
     using Intel.FileSync;
-    using Intel.Wireless.ComputeContinuum.Dashboard.Command;
     using Intel.Wireless.ComputeContinuum.Dashboard.Service;
     using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
     using MiniDashboardLib;

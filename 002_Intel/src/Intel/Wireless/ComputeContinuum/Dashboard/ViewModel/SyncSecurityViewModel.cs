@@ -3,7 +3,6 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
     using Intel.FileSync;
     using Intel.Wireless.ComputeContinuum.Dashboard.Model;
     using Intel.Wireless.ComputeContinuum.Dashboard.Properties;
-    using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.Helper;
     using System;
     using System.Text;
 

@@ -10,9 +10,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
     using MiniDashboardLib;
     using Intel.FileSync;
     using System.Threading;
-    using FileSynchronization;
     using Intel.FileSync.Utility;
-    using Intel.FileSync.Meteor;
 
     using Intel.Wireless.ComputeContinuum.Dashboard.View.Widgets;
     using System.Collections;

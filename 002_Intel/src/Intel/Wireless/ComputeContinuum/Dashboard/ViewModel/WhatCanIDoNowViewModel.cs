@@ -1,6 +1,5 @@
 using System;
 using MiniDashboardLib;
-using Intel.Wireless.ComputeContinuum.Dashboard.RelayCommand;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -16,6 +15,8 @@ using System.Windows.Media;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 {
+	using Service = MiniDashboardLib.Service;
+
 	public class WhatCanIDoNowViewModel : ViewModelBase, INotifyPropertyChanged
 	{
 		/// <summary>
@@ -50,6 +51,34 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 		ObservableCollection<WCIDNDeviceType> _listOfDevicesForChat = null;
 		ObservableCollection<WCIDNDeviceType> _listOfDevicesForFileTransfer = null;
 		ObservableCollection<WCIDNDeviceType> _listOfDevicesForBasicConnect = null;
+
+		/// <summary>
+		/// Takes the engine, builds the items (the three services, My WiFi, refresh and the other
+		/// choices) and the device lists, and then follows the engine, the switches and the data
+		/// store.
+		/// </summary>
+		public WhatCanIDoNowViewModel()
+		{
+			_Controller = App.DataStore.Controller;
+			_linkClickedCommand = new WCIDNLinkClickedCommand();
+			_whatNowItems = new ObservableCollection<WCIDNItemType>();
+
+			AddWCIDNItemForService(Enum_ServiceType.Chat, ref _listOfDevicesForChat, ref _chatLink);
+			AddWCIDNItemForService(Enum_ServiceType.FileSharing, ref _listOfDevicesForFileTransfer, ref _fileTransferLink);
+			AddWCIDNItemForService(Enum_ServiceType.BasicP2PConnection, ref _listOfDevicesForBasicConnect, ref _basicConnectLink);
+			AddWCIDNItemForMyWiFiOn();
+			AddWCIDNItemForRefresh();
+			AddWCIDNForOtherChoices();
+
+			InitializeRefreshListOfDevicesForServices();
+
+			_Controller.OnConnectionStatusChanged += OnConnectionStatusChanged;
+			App.PanLibrary.ScanStatusChangedEvent += OnScanStatusChanged;
+			App.PanLibrary.RadioChangedEvent += OnRadioChanged;
+			App.PanLibrary.HotSpotChangedEvent += OnHotSpotChanged;
+			App.PanLibrary.ICSChangedEvent += OnICSChanged;
+			App.DataStore.DeviceListChangedEvent += HandleDeviceListChanged;
+		}
 
 		/// <summary>
 		/// Reports every known device as changed, with none added or removed.

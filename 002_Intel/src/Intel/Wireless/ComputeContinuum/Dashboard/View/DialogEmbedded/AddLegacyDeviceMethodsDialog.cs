@@ -7,7 +7,6 @@ using MiniDashboardLib;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
 using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
 using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
-using Intel.Wireless.ComputeContinuum.Dashboard.Common.Factories;
 using Intel.Wireless.ComputeContinuum.Dashboard.View.DialogEmbedded;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.View.DialogEmbedded

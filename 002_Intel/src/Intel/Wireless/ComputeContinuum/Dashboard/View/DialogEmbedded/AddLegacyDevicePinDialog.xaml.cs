@@ -37,7 +37,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.DialogEmbedded
 
         private void AddLegacyDevicePinDialog_Closed(object sender, System.EventArgs e)
         {
-            this.Close();
+            CleanUp();
         }
 
         #region -== Control event handlers ==-

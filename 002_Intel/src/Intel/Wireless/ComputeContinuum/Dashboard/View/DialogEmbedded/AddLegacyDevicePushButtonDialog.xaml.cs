@@ -19,7 +19,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.DialogEmbedded
         /// buttons, or the window's close.
         /// </summary>
         public AddLegacyDevicePushButtonDialog() : base((string)Application.Current.FindResource("Dlg_Title_AddLegacyDevice_PushButton"),
-            DialogButtonType.NONE, DialogButtonType.NONE, DialogButtonType.NONE)
+            DialogButtonType.NONE, DialogButtonType.NONE, DialogButtonType.NONE, null)
         {
             // Owning the dialog by the main window keeps it above the dashboard and closes it with
             // the dashboard.

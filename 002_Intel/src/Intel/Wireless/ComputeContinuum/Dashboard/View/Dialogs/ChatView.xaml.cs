@@ -9,7 +9,6 @@ using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
 using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
 using CarouselView;
 using Intel.Wireless.ComputeContinuum.Dashboard.Model;
-using Intel.Wireless.ComputeContinuum.Dashboard.View.Controls;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
 {

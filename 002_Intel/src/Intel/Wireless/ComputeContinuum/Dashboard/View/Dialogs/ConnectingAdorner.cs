@@ -12,9 +12,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
     using Intel.Wireless.ComputeContinuum.Dashboard.Common;
     using MiniDashboardLib;
 
-    using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.Messaging;
     using Intel.Wireless.ComputeContinuum.Dashboard.View.Widgets;
-    using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.SyncMessaging;
     using System.Diagnostics.Contracts;
 
     /// <summary>

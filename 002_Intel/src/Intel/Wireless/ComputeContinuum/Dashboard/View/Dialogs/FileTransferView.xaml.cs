@@ -119,7 +119,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
       /// </summary>
       void OnMouseRightButtonDown( object sender, MouseButtonEventArgs e )
       {
-         CarouselView.CenterOnOwner( this );
+         CarouselCommands.CenterOnOwner( this );
       }
 
       void OnLoaded( object sender, RoutedEventArgs e )

@@ -66,8 +66,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
             }
 
             _DontShowThisMessageAgain = dontShow;
-            // NotDefined hides the checkbox, and then nothing is stored on close.
-            if (dontShow == DontShowThisMessageAgainEnum.NotDefined)
+            // None hides the checkbox, and then nothing is stored on close.
+            if (dontShow == DontShowThisMessageAgainEnum.None)
             {
                 view.DontShowThisMessageAgainCheckbox.Visibility = Visibility.Collapsed;
             }

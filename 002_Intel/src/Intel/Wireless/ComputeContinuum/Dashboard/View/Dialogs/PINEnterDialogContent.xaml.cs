@@ -5,7 +5,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
 using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
-using Intel.Wireless.ComputeContinuum.Dashboard.ServiceAccess.Client;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
 {

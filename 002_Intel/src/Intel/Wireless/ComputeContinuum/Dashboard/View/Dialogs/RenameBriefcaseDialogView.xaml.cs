@@ -83,7 +83,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
             if (e.Key == Key.Return)
             {
                 //Execute Save button's command when Enter key pressed
-                Button saveBtn = Utilities.GetTopControl(this).FindName("BaseDialogBtn1") as Button;
+                Button saveBtn = ((FrameworkElement)Utilities.GetTopControl(this)).FindName("BaseDialogBtn1") as Button;
                 if (saveBtn != null)
                 {
                     saveBtn.Command.Execute(null);
@@ -110,7 +110,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
             // nothing is changed.
             if (null != VisualTreeHelper.GetParent(this))
             {
-                Button saveBtn = Utilities.GetTopControl(this).FindName("BaseDialogBtn1") as Button;
+                Button saveBtn = ((FrameworkElement)Utilities.GetTopControl(this)).FindName("BaseDialogBtn1") as Button;
                 // Only the raw text is checked here, so whitespace-only text enables the button;
                 // IsBtn1Valid rejects it on press.
                 if ((null != saveBtn) && (string.IsNullOrEmpty(BriefcaseNameTextBox.Text)))

@@ -6,7 +6,6 @@ using System.Windows.Media;
 using System.Windows.Automation.Peers;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
 using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
-using Intel.Wireless.ComputeContinuum.Dashboard.ServiceAccess.Client;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
 {

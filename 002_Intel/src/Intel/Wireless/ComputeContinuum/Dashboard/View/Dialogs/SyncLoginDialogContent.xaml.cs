@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Intel.Wireless.ComputeContinuum.Dashboard.Common.Helper;
 using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs

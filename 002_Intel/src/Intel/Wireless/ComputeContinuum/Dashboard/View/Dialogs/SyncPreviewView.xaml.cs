@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using Intel.Wireless.ComputeContinuum.Dashboard.Common;
-using Intel.Wireless.ComputeContinuum.Dashboard.Common.Helper;
 using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs

@@ -1,0 +1,28 @@
+// Stand-in for the Bluetooth stack's managed API (wbtapiM): the kind of the remote device.
+// The program's windows name the kinds two ways (syncSettingsDlg: DEVICE_TYPE_*, syncWindow: short
+// names); each short name is the same value as its long one.
+namespace wbtapiM
+{
+	public enum BTW_DEVICE_TYPE
+	{
+		DEVICE_TYPE_NONSPECIFIED = 0,
+		DEVICE_TYPE_CELLPHONE,
+		DEVICE_TYPE_POCKETPC,
+		DEVICE_TYPE_COMPUTER,
+		DEVICE_TYPE_LAPTOP,
+		DEVICE_TYPE_MODEM,
+		DEVICE_TYPE_UNIVERSAL_PHONE,
+		DEVICE_TYPE_BLUETOOTH_HEADSET,
+		DEVICE_TYPE_AUDIO_GATEWAY,
+
+		UNKNOWN = DEVICE_TYPE_NONSPECIFIED,
+		PHONE = DEVICE_TYPE_CELLPHONE,
+		PDA = DEVICE_TYPE_POCKETPC,
+		PC = DEVICE_TYPE_COMPUTER,
+		LAPTOP = DEVICE_TYPE_LAPTOP,
+		MODEM = DEVICE_TYPE_MODEM,
+		UNIVERSAL = DEVICE_TYPE_UNIVERSAL_PHONE,
+		STEREO = DEVICE_TYPE_BLUETOOTH_HEADSET,
+		HANDSFREE = DEVICE_TYPE_AUDIO_GATEWAY
+	}
+}
