@@ -97,6 +97,14 @@ class UltraSyncWrapperPINVOKE {
   /// callback when this class's static fields are initialised.
   /// </summary>
   static SWIGStringHelper swigStringHelper = new SWIGStringHelper();
+
+  /// <summary>
+  /// An explicit static constructor keeps the class from being marked beforefieldinit, so the field
+  /// above is initialised, and the string callback registered, before the first native call.
+  /// </summary>
+  static UltraSyncWrapperPINVOKE() {
+  }
+
   /// <summary>
   /// Call at most once per pointer, and only for pointers a wrapper owns.
   /// </summary>

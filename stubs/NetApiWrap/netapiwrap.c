@@ -35,10 +35,8 @@
 enum { SyncBiDirectional = 0, SyncLocalToRemote = 1, SyncRemoteToLocal = 2 };
 enum { ConflictAsk = 0x1, ConflictSkip = 0x2, ConflictNewest = 0x4, ConflictLocal = 0x8,
        ConflictRemote = 0x10, ConflictOverwrite = 0x20, ConflictMakeCopy = 0x40 };
-enum { TtGet, TtPut, TtDelete, TtCopyMove, TtSkip, TtList };                   /* FtTransferInfo.TransferType */
 enum { ListGet, ListPut, ListLeftDelete, ListRightDelete, ListLeftCopyMove, ListRightCopyMove,
        ListSkip, ListConflict, ListCount };                                    /* TransferListType */
-enum { CtNone, CtBothChangedLeftNewer, CtBothChangedRightNewer };              /* FtTransferInfo.ConflictType */
 enum { StSuccess = 0, StNotRegistered = 1, StNotInitialized = 2, StCommunicationError = 4,
        StRemoteNotFound = 6, StInvalidParameter = 7, StNotConnected = 8, StSyncFailed = 9,
        StFileTransferError = 10, StUnresolvedConflicts = 11, StCancelled = 12, StNotAuthenticated = 13,
@@ -54,15 +52,15 @@ typedef struct { char *name; int direction; int conflict; char **bcs; unsigned n
 struct Store { int hub; Briefcase **bcs; unsigned nb; SyncJob **jobs; unsigned nj; };
 
 typedef struct {
-    char *localPath, *remotePath; int bFolder, type, conflictType, renameOriginal; uint64_t size;
+    char *localPath, *remotePath; int bFolder, renameOriginal; uint64_t size;
 } FtTransferInfo;
 typedef struct { FtTransferInfo **e; unsigned n; } TransferList;
 
 /* Director objects: a function pointer (NULL = base behaviour) plus the fields of the class. */
-typedef struct { int (*cb)(const char *); char *from; } ConnectionCallback;
-typedef struct { int (*cb)(const char *, const char *, const char *, int); char *domain, *username, *password; } AuthCheckCallback;
-typedef struct { int (*cb)(void); char *domain, *username, *password; int bBasic, bSSPI; } AuthPromptCallback;
-typedef struct { int (*cb)(void); char *key, *keyValue, *type, *name, *data; int bUnattended; } NegotiateCallback;
+typedef struct { int (*cb)(const char *); } ConnectionCallback;
+typedef struct { int (*cb)(const char *, const char *, const char *, int); } AuthCheckCallback;
+typedef struct { int (*cb)(void); char *domain, *username, *password; } AuthPromptCallback;
+typedef struct { int (*cb)(void); char *name; } NegotiateCallback;
 typedef struct { int (*cb)(int, unsigned, uint64_t, int); } ProgressCallback;
 
 typedef struct Lib Lib;
@@ -84,8 +82,14 @@ static Lib *listeners[8];
 static unsigned nlisteners;
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 
-static char *sdup(const char *s) { return strdup(s ? s : ""); }
-static void set(char **field, const char *s) { free(*field); *field = sdup(s); }
+/* SWIG hands strings to the wrapper through the managed string callback once it is registered. */
+static char *(*string_callback)(const char *);
+
+EXPORT void SWIGRegisterStringCallback_BigUltraSync(char *(*callback)(const char *)) { string_callback = callback; }
+
+static char *copy(const char *s) { return strdup(s ? s : ""); }
+static char *result(const char *s) { return string_callback ? string_callback(s ? s : "") : copy(s); }
+static void set(char **field, const char *s) { free(*field); *field = copy(s); }
 
 /* ---------- store ---------- */
 
@@ -120,7 +124,7 @@ static SyncJob *find_job(Store *st, const char *name)
 static Briefcase *add_bc(Store *st, const char *name)
 {
     Briefcase *b = calloc(1, sizeof *b);
-    b->name = sdup(name); b->store = st;
+    b->name = copy(name); b->store = st;
     st->bcs = realloc(st->bcs, (st->nb + 1) * sizeof *st->bcs);
     st->bcs[st->nb++] = b;
     return b;
@@ -129,7 +133,7 @@ static Briefcase *add_bc(Store *st, const char *name)
 static SyncJob *add_job(Store *st, const char *name)
 {
     SyncJob *j = calloc(1, sizeof *j);
-    j->name = sdup(name); j->store = st; j->direction = SyncBiDirectional; j->conflict = ConflictSkip;
+    j->name = copy(name); j->store = st; j->direction = SyncBiDirectional; j->conflict = ConflictSkip;
     st->jobs = realloc(st->jobs, (st->nj + 1) * sizeof *st->jobs);
     st->jobs[st->nj++] = j;
     return j;
@@ -138,7 +142,7 @@ static SyncJob *add_job(Store *st, const char *name)
 static void add_item(Briefcase *b, const char *left, const char *right)
 {
     BriefcaseItem *it = calloc(1, sizeof *it);
-    it->left = sdup(left); it->right = sdup(right);
+    it->left = copy(left); it->right = copy(right);
     b->items = realloc(b->items, (b->n + 1) * sizeof *b->items);
     b->items[b->n++] = it;
 }
@@ -146,7 +150,7 @@ static void add_item(Briefcase *b, const char *left, const char *right)
 static void job_add_name(SyncJob *j, const char *name)
 {
     j->bcs = realloc(j->bcs, (j->n + 1) * sizeof *j->bcs);
-    j->bcs[j->n++] = sdup(name);
+    j->bcs[j->n++] = copy(name);
 }
 
 static int job_remove_name(SyncJob *j, const char *name)
@@ -257,7 +261,7 @@ EXPORT void CSharp_USLibAuthenticationPromptCallback_password_set(void *p, const
 EXPORT void *CSharp_new_USLibNegotiateSyncPathsCallback(void) { return calloc(1, sizeof(NegotiateCallback)); }
 EXPORT void CSharp_USLibNegotiateSyncPathsCallback_director_connect(void *p, int (*cb)(void)) { ((NegotiateCallback *)p)->cb = cb; }
 EXPORT void CSharp_delete_USLibNegotiateSyncPathsCallback(void *p) { (void)p; }
-EXPORT char *CSharp_USLibNegotiateSyncPathsCallback_name_get(void *p) { return sdup(((NegotiateCallback *)p)->name); }
+EXPORT char *CSharp_USLibNegotiateSyncPathsCallback_name_get(void *p) { return result(((NegotiateCallback *)p)->name); }
 
 EXPORT void *CSharp_new_USLibProgressCallback(void) { return calloc(1, sizeof(ProgressCallback)); }
 EXPORT void CSharp_USLibProgressCallback_director_connect(void *p, int (*cb)(int, unsigned, uint64_t, int)) { ((ProgressCallback *)p)->cb = cb; }
@@ -270,7 +274,7 @@ EXPORT unsigned CSharp_UltrasyncLib_getNumberOfBriefcases(void *p, int bHub) { r
 EXPORT char *CSharp_UltrasyncLib_getBriefcaseName(void *p, unsigned i, int bHub)
 {
     Store *st = &((Lib *)p)->stores[!!bHub];
-    return i < st->nb ? sdup(st->bcs[i]->name) : NULL;
+    return i < st->nb ? result(st->bcs[i]->name) : NULL;
 }
 
 EXPORT void *CSharp_UltrasyncLib_getBriefcase(void *p, const char *name, int bHub) { return find_bc(&((Lib *)p)->stores[!!bHub], name); }
@@ -327,16 +331,16 @@ EXPORT unsigned CSharp_UltrasyncLib_GetSyncDevices(void *p) { return ((Lib *)p)-
 EXPORT char *CSharp_UltrasyncLib_GetDeviceName(void *p, unsigned i)
 {
     Store *st = &((Lib *)p)->stores[0];
-    return i < st->nj ? sdup(st->jobs[i]->name) : NULL;
+    return i < st->nj ? result(st->jobs[i]->name) : NULL;
 }
 
-EXPORT char *CSharp_CSyncJob_getName(void *p) { return sdup(((SyncJob *)p)->name); }
+EXPORT char *CSharp_CSyncJob_getName(void *p) { return result(((SyncJob *)p)->name); }
 EXPORT int CSharp_CSyncJob_getSyncDirection(void *p) { return ((SyncJob *)p)->direction; }
 EXPORT int CSharp_CSyncJob_setSyncDirection(void *p, int v) { ((SyncJob *)p)->direction = v; return 1; }
 EXPORT int CSharp_CSyncJob_getConflictResolution(void *p) { return ((SyncJob *)p)->conflict; }
 EXPORT int CSharp_CSyncJob_setConflictResolution(void *p, int v) { ((SyncJob *)p)->conflict = v; return 1; }
 EXPORT unsigned CSharp_CSyncJob_getNumberOfBriefcases(void *p) { return ((SyncJob *)p)->n; }
-EXPORT char *CSharp_CSyncJob_getBriefcaseName(void *p, unsigned i) { SyncJob *j = p; return i < j->n ? sdup(j->bcs[i]) : NULL; }
+EXPORT char *CSharp_CSyncJob_getBriefcaseName(void *p, unsigned i) { SyncJob *j = p; return i < j->n ? result(j->bcs[i]) : NULL; }
 EXPORT int CSharp_CSyncJob_removeBriefcaseName(void *p, const char *name) { return job_remove_name(p, name); }
 EXPORT int CSharp_CSyncJob_WriteSyncJob(void *p) { return store_write(((SyncJob *)p)->store); }
 
@@ -349,7 +353,7 @@ EXPORT int CSharp_CSyncJob_addBriefcaseName(void *p, const char *name)
     return 1;
 }
 
-EXPORT char *CSharp_CBriefcase_getName(void *p) { return sdup(((Briefcase *)p)->name); }
+EXPORT char *CSharp_CBriefcase_getName(void *p) { return result(((Briefcase *)p)->name); }
 EXPORT unsigned CSharp_CBriefcase_getNumberOfFolders(void *p) { return ((Briefcase *)p)->n; }
 EXPORT void *CSharp_CBriefcase_getBriefCaseItem(void *p, unsigned i) { Briefcase *b = p; return i < b->n ? b->items[i] : NULL; }
 EXPORT int CSharp_CBriefcase_WriteBriefcase(void *p) { return store_write(((Briefcase *)p)->store); }
@@ -367,9 +371,9 @@ EXPORT int CSharp_CBriefcase_RemoveFolder__SWIG_1(void *p, const char *path)
     return 0;
 }
 
-EXPORT char *CSharp_BriefcaseItem_leftBasePath_get(void *p) { return sdup(((BriefcaseItem *)p)->left); }
+EXPORT char *CSharp_BriefcaseItem_leftBasePath_get(void *p) { return result(((BriefcaseItem *)p)->left); }
 EXPORT void CSharp_BriefcaseItem_leftBasePath_set(void *p, const char *s) { set(&((BriefcaseItem *)p)->left, s); }
-EXPORT char *CSharp_BriefcaseItem_rightBasePath_get(void *p) { return sdup(((BriefcaseItem *)p)->right); }
+EXPORT char *CSharp_BriefcaseItem_rightBasePath_get(void *p) { return result(((BriefcaseItem *)p)->right); }
 
 /* ---------- connection ---------- */
 
@@ -389,7 +393,6 @@ static void *server_connect(void *arg)
 {
     ServerCall *c = arg;
     ConnectionCallback *cb = c->server->conn;
-    if (cb) set(&cb->from, c->from);
     c->result = cb && cb->cb ? cb->cb(c->from) : 1;
     return NULL;
 }
@@ -398,7 +401,6 @@ static void *server_check(void *arg)
 {
     ServerCall *c = arg;
     AuthCheckCallback *cb = c->server->check;
-    if (cb) { set(&cb->domain, c->domain); set(&cb->username, c->user); set(&cb->password, c->password); }
     /* Without a check callback nobody can say who may come in. */
     c->result = cb && cb->cb ? cb->cb(c->domain, c->user, c->password, 0) : 0;
     return NULL;
@@ -408,7 +410,7 @@ static void *server_negotiate(void *arg)
 {
     ServerCall *c = arg;
     NegotiateCallback *cb = c->server->negotiate;
-    if (cb) { set(&cb->name, c->from); set(&cb->type, "briefcases"); set(&cb->data, c->server->offered); }
+    if (cb) set(&cb->name, c->from);
     c->result = cb && cb->cb ? cb->cb() : 1;
     return NULL;
 }
@@ -427,8 +429,9 @@ EXPORT int CSharp_UltrasyncLib_MakeConnectionToRemote(void *p, const char *remot
     Lib *l = p;
     char host[256] = "localhost";
     (void)remoteComputerName;
+    /* The remote is this library's server side: this instance if it listens, else the latest that does. */
     pthread_mutex_lock(&lock);
-    Lib *server = nlisteners ? listeners[0] : NULL;
+    Lib *server = l->listening ? l : nlisteners ? listeners[nlisteners - 1] : NULL;
     pthread_mutex_unlock(&lock);
     if (!server) { l->status = StRemoteNotFound; return 0; }
     gethostname(host, sizeof host - 1);
@@ -483,16 +486,15 @@ EXPORT char *CSharp_UltrasyncLib_getRemoteBriefcasePaths(void *p, const char *sy
 {
     Lib *l = p;
     (void)syncJobName; (void)bHub;
-    return sdup(l->offered);
+    return result(l->offered);
 }
 
 /* ---------- compare ---------- */
 
-static void list_add(TransferList *tl, const char *lp, const char *rp, int folder, int type, int conflict, uint64_t size)
+static void list_add(TransferList *tl, const char *lp, const char *rp, int folder, uint64_t size)
 {
     FtTransferInfo *t = calloc(1, sizeof *t);
-    t->localPath = sdup(lp); t->remotePath = sdup(rp); t->bFolder = folder; t->type = type;
-    t->conflictType = conflict; t->size = size;
+    t->localPath = copy(lp); t->remotePath = copy(rp); t->bFolder = folder; t->size = size;
     tl->e = realloc(tl->e, (tl->n + 1) * sizeof *tl->e);
     tl->e[tl->n++] = t;
 }
@@ -528,23 +530,22 @@ static void compare(Lib *l, const char *lp, const char *rp, int direction, int c
             else if (side == 1 && hasR && !hasL) one_side(l, l2, r2, 0, direction, &rs);
             else if (side == 0 && hasL && hasR) {
                 if (S_ISDIR(ls.st_mode) && S_ISDIR(rs.st_mode)) compare(l, l2, r2, direction, conflict);
-                else if (S_ISDIR(ls.st_mode) || S_ISDIR(rs.st_mode)) list_add(&l->lists[ListSkip], l2, r2, 0, TtSkip, CtNone, 0);
+                else if (S_ISDIR(ls.st_mode) || S_ISDIR(rs.st_mode)) list_add(&l->lists[ListSkip], l2, r2, 0, 0);
                 else if (ls.st_size != rs.st_size || labs((long)(ls.st_mtime - rs.st_mtime)) > 2) {
                     int leftNewer = ls.st_mtime >= rs.st_mtime;
-                    if (direction == SyncLocalToRemote) list_add(&l->lists[ListPut], l2, r2, 0, TtPut, CtNone, ls.st_size);
-                    else if (direction == SyncRemoteToLocal) list_add(&l->lists[ListGet], l2, r2, 0, TtGet, CtNone, rs.st_size);
+                    if (direction == SyncLocalToRemote) list_add(&l->lists[ListPut], l2, r2, 0, ls.st_size);
+                    else if (direction == SyncRemoteToLocal) list_add(&l->lists[ListGet], l2, r2, 0, rs.st_size);
                     else {
                         /* Both sides differ: the job's conflict resolution decides. */
-                        int ct = leftNewer ? CtBothChangedLeftNewer : CtBothChangedRightNewer;
                         int put = conflict == ConflictLocal || conflict == ConflictOverwrite || (conflict == ConflictNewest && leftNewer);
                         int get = conflict == ConflictRemote || conflict == ConflictMakeCopy || (conflict == ConflictNewest && !leftNewer);
-                        if (put) list_add(&l->lists[ListPut], l2, r2, 0, TtPut, ct, ls.st_size);
+                        if (put) list_add(&l->lists[ListPut], l2, r2, 0, ls.st_size);
                         else if (get) {
-                            list_add(&l->lists[ListGet], l2, r2, 0, TtGet, ct, rs.st_size);
+                            list_add(&l->lists[ListGet], l2, r2, 0, rs.st_size);
                             l->lists[ListGet].e[l->lists[ListGet].n - 1]->renameOriginal = conflict == ConflictMakeCopy;
                         }
-                        else if (conflict == ConflictAsk) list_add(&l->lists[ListConflict], l2, r2, 0, TtSkip, ct, 0);
-                        else list_add(&l->lists[ListSkip], l2, r2, 0, TtSkip, ct, 0);
+                        else if (conflict == ConflictAsk) list_add(&l->lists[ListConflict], l2, r2, 0, 0);
+                        else list_add(&l->lists[ListSkip], l2, r2, 0, 0);
                     }
                 }
             }
@@ -559,7 +560,7 @@ static void one_side(Lib *l, const char *lp, const char *rp, int onLeft, int dir
     int allowed = direction == SyncBiDirectional || direction == (onLeft ? SyncLocalToRemote : SyncRemoteToLocal);
     int folder = S_ISDIR(st->st_mode);
     TransferList *tl = &l->lists[!allowed ? ListSkip : onLeft ? ListPut : ListGet];
-    list_add(tl, lp, rp, folder, !allowed ? TtSkip : onLeft ? TtPut : TtGet, CtNone, folder ? 0 : st->st_size);
+    list_add(tl, lp, rp, folder, folder ? 0 : st->st_size);
     if (!folder || !allowed) return;
     DIR *d = opendir(onLeft ? lp : rp);
     struct dirent *e;
@@ -613,8 +614,8 @@ EXPORT void *CSharp_UltrasyncLib_getTransferListEntry(void *p, int type, unsigne
     return l->lists[type].e[index];
 }
 
-EXPORT char *CSharp_FtTransferInfo_localPath_get(void *p) { return sdup(((FtTransferInfo *)p)->localPath); }
-EXPORT char *CSharp_FtTransferInfo_remotePath_get(void *p) { return sdup(((FtTransferInfo *)p)->remotePath); }
+EXPORT char *CSharp_FtTransferInfo_localPath_get(void *p) { return result(((FtTransferInfo *)p)->localPath); }
+EXPORT char *CSharp_FtTransferInfo_remotePath_get(void *p) { return result(((FtTransferInfo *)p)->remotePath); }
 EXPORT int CSharp_FtTransferInfo_bFolder_get(void *p) { return ((FtTransferInfo *)p)->bFolder; }
 
 /* ---------- copy ---------- */
@@ -632,7 +633,7 @@ static int progress(Lib *l, int what, unsigned index, uint64_t bytes, int status
 
 static int mkdirs(const char *path)
 {
-    char *s = sdup(path);
+    char *s = copy(path);
     for (char *q = s + 1; *q; q++)
         if (*q == '/') { *q = 0; mkdir(s, 0777); *q = '/'; }
     int ok = mkdir(s, 0777) == 0 || errno == EEXIST;
@@ -648,7 +649,7 @@ static int copy_file(Lib *l, unsigned index, const char *from, const char *to, i
     size_t n;
     int ok = 1;
     if (stat(from, &st) != 0) return 0;
-    char *dir = sdup(to), *slash = strrchr(dir, '/');
+    char *dir = copy(to), *slash = strrchr(dir, '/');
     if (slash && slash != dir) { *slash = 0; mkdirs(dir); }
     free(dir);
     if (renameOriginal) {
@@ -720,7 +721,7 @@ EXPORT char *CSharp_UltrasyncLib_Register(void *p, void *data)
     RegistrationData *r = data;
     l->registration = r->serialNumber && *r->serialNumber ? RegInvalidSerialNumber : RegSerialNumberRequired;
     l->status = StNotRegistered;
-    return sdup("Registration refused by the licence server.");
+    return result("Registration refused by the licence server.");
 }
 
 EXPORT int CSharp_UltrasyncLib_GetRegistrationResult(void *p) { return ((Lib *)p)->registration; }
