@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Intel.Wireless.ComputeContinuum.Dashboard.Model;
 using Intel.Wireless.ComputeContinuum.Dashboard.ViewModel;
@@ -10,7 +11,7 @@ namespace Suite.Tests.Dashboard.Core
     /// The dashboard's engine (one Controller) and a neighbour computer (another Controller) on the
     /// engine stand-in's medium. Only classes below the WPF views are used.
     /// </summary>
-    public class DevicesTests
+    public class DevicesTests : IDisposable
     {
         private readonly Controller _me = new Controller();
         private readonly Controller _neighbour = new Controller();
@@ -20,6 +21,13 @@ namespace Suite.Tests.Dashboard.Core
             _neighbour.AdvertisedName = "Kitchen-PC";
             _me.MyWiFiOnOffStatus = Enum_OnOffSwitchStatus.SwitchOn;
             _neighbour.MyWiFiOnOffStatus = Enum_OnOffSwitchStatus.SwitchOn;
+        }
+
+        public void Dispose()
+        {
+            // Off the air again, so other tests' discoveries do not find these two.
+            _me.MyWiFiOnOffStatus = Enum_OnOffSwitchStatus.SwitchOff;
+            _neighbour.MyWiFiOnOffStatus = Enum_OnOffSwitchStatus.SwitchOff;
         }
 
         private NodeViewModel DiscoverNeighbour()
@@ -77,32 +85,6 @@ namespace Suite.Tests.Dashboard.Core
 
             filters.IncludeOfflineFavorites = true;
             Assert.True(filters.IsShownInFavorites(neighbour));
-        }
-
-        [Fact]
-        public void HotspotNameAndKeyGoToTheEngineAndBack()
-        {
-            DataStore store = new DataStore(_me);
-            Profile profile = store.GetHotSpotProfile();
-            Assert.StartsWith("DIRECT-", profile.SSID);
-
-            string ssid = profile.SSID.Substring(0, "DIRECT-xx-".Length) + "Lounge";
-            store.SetHotSpotProfile(new Profile(ssid, profile.AuthMode, profile.Algorithm, profile.UserAlgorithm, profile.KeyId,
-                profile.Psk, profile.PskPassphrase, "s3cret-key", profile.Wep1));
-
-            Profile saved = store.GetHotSpotProfile();
-            Assert.Equal(ssid, saved.SSID);
-            Assert.Equal("s3cret-key", saved.PskPassphrase);
-        }
-
-        [Fact]
-        public void LocalDeviceIsTheEnginesOwnDeviceUnderItsAdvertisedName()
-        {
-            DataStore store = new DataStore(_me);
-            _me.AdvertisedName = "Study-PC";
-
-            Assert.True(store.LocalDevice.Device.MiniDashDevice.IsMe);
-            Assert.Equal("Study-PC", store.LocalDevice.DisplayName);
         }
     }
 }

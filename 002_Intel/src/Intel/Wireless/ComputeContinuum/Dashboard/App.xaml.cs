@@ -145,6 +145,9 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard
 
                 bool canContinue = dlg.DialogResult == DialogButtonType.EstablishConnection;
                 args.ContinueSync = canContinue;
+                // A declined invitation opens no preview.
+                if (!canContinue)
+                    return;
 
                 Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                 {

@@ -75,6 +75,7 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
         private ManualResetEvent receiverReady = new ManualResetEvent(false);
         private ManualResetEvent endAcknowledged = new ManualResetEvent(false);
         private int running;
+        private bool socketConnected;
         private object receiveLock = new object();
 
         /// <summary>
@@ -153,9 +154,7 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
             catch (IOException error)
             {
                 Fail(ErrorEventArgs.FileTransferErrorCode.FileAccessFailed, error.Message);
-                SendCancel();
             }
-            catch (Exception dbg) { this.OnLog("DBG {0}", dbg); }
         }
 
         private void SendPackage()
@@ -324,16 +323,22 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
         #region Receiving End
 
         /// <summary>
-        /// Tells the sender this end is ready once the socket is connected, then watches the
-        /// connection until the transfer ends.
+        /// Tells the sender this end is ready once the socket is connected, again until the sender's
+        /// start command comes (the sending end may not listen yet), then watches the connection
+        /// until the transfer ends.
         /// </summary>
         private void ReceiveThread()
         {
-            if (WaitFor(null))
+            do
             {
+                if (!WaitFor(null))
+                {
+                    return;
+                }
                 Send(new ReceiverReadyForTransferCommand().ToBytes());
-                WaitFor(endAcknowledged);
             }
+            while (!receiverReady.WaitOne(pollInterval));
+            WaitFor(endAcknowledged);
         }
 
         private void Service_ReceivedBytes(object sender, byte[] bytesReceived)
@@ -409,6 +414,7 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
                         }
                         progress.MachineGuid = startCommand.MachineGuid;
                         progress.Current = FileTransferProgressInfo.State.Intermediate;
+                        receiverReady.Set();
                         RaiseTransferStarted();
                         break;
 
@@ -423,7 +429,6 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
                         {
                             Fail(ErrorEventArgs.FileTransferErrorCode.ReceiveFolderTooSmall,
                                 string.Format("The download folder {0} has {1} bytes free; {2} bytes are needed.", receiveFolder, freeSpace, progress.TotalBytesInPackage));
-                            SendCancel();
                             break;
                         }
                         RaiseProgress();
@@ -487,12 +492,10 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
             catch (IOException error)
             {
                 Fail(ErrorEventArgs.FileTransferErrorCode.FileAccessFailed, error.Message);
-                SendCancel();
             }
             catch (UnauthorizedAccessException error)
             {
                 Fail(ErrorEventArgs.FileTransferErrorCode.FileAccessFailed, error.Message);
-                SendCancel();
             }
         }
 
@@ -510,6 +513,7 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
                 return false;
             }
             progress.Reset();
+            socketConnected = false;
             pendingBytes = new byte[0];
             receiverReady.Reset();
             endAcknowledged.Reset();
@@ -555,19 +559,18 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
         /// </summary>
         private bool WaitFor(WaitHandle handle)
         {
-            bool connected = false;
             while (running != 0)
             {
                 Enum_ConnectionStatus status = (serviceEndpoint == null) ? Enum_ConnectionStatus.ServiceUnavailable : serviceEndpoint.ConnectionStatus;
                 if (status == Enum_ConnectionStatus.SocketConnected)
                 {
-                    connected = true;
+                    socketConnected = true;
                     if (handle == null)
                     {
                         return true;
                     }
                 }
-                else if (connected)
+                else if (socketConnected)
                 {
                     Fail(ErrorEventArgs.FileTransferErrorCode.RemoteDeviceDisconnected, string.Format("{0} disconnected.", device.Name));
                     return false;
@@ -592,12 +595,20 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
             RaiseProgress();
         }
 
+        /// <summary>
+        /// Ends the transfer with an error and tells the other end, as far as it can still be
+        /// reached, with a cancel command.
+        /// </summary>
         private void Fail(ErrorEventArgs.FileTransferErrorCode errorCode, string errorText)
         {
             this.OnLog("FileTransferService error: {0} - {1}", errorCode, errorText);
-            if (End(FileTransferProgressInfo.State.Error) && Error != null)
+            if (End(FileTransferProgressInfo.State.Error))
             {
-                Error(this, new ErrorEventArgs(errorCode, errorText));
+                SendCancel();
+                if (Error != null)
+                {
+                    Error(this, new ErrorEventArgs(errorCode, errorText));
+                }
             }
         }
 

@@ -452,6 +452,9 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
                 // Taken relative to the window, the same frame as the check in OnMouseMove, so a
                 // layout move of the control does not change the measured distance.
                 this.mStartDragPoint=  e.GetPosition(null);
+                // Handled, so the press does not reach the window's DragMove and the node can
+                // still be dragged.
+                e.Handled = true;
             }
 
             

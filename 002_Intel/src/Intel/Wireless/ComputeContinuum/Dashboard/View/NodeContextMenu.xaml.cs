@@ -20,13 +20,22 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
         }
 
         /// <summary>
-        /// The menu's DataContext is the node it was opened on: a device offers Block, a favorite
-        /// group offers Rename and Delete. A node with nothing to offer closes the menu.
+        /// The node the menu was last opened on (the DataContext of the node view it belongs to);
+        /// kept because the menu has closed by the time an item's Click runs.
+        /// </summary>
+        private Node mTargetNode;
+
+        /// <summary>
+        /// A device offers Block, a favorite group offers Rename and Delete. A node with nothing to
+        /// offer closes the menu.
         /// </summary>
         private void OnOpened(object sender, RoutedEventArgs e)
         {
-            bool isDevice = this.DataContext is DeviceNode;
-            bool isGroup = this.DataContext is FavoriteFolderNode;
+            FrameworkElement target = this.PlacementTarget as FrameworkElement;
+            this.mTargetNode = (target != null) ? target.DataContext as Node : null;
+
+            bool isDevice = this.mTargetNode is DeviceNode;
+            bool isGroup = this.mTargetNode is FavoriteFolderNode;
 
             this.BlockMenuItem.Visibility = isDevice ? Visibility.Visible : Visibility.Collapsed;
             this.RenameMenuItem.Visibility = isGroup ? Visibility.Visible : Visibility.Collapsed;
@@ -40,7 +49,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
 
         private void OnBlockClicked(object sender, RoutedEventArgs e)
         {
-            Node node = this.DataContext as Node;
+            Node node = this.mTargetNode;
             if (CCDashDialog.ShowBlockDeviceDlg(node) == DialogButtonType.Block)
             {
                 node.DVM.Device.MiniDashDevice.IsBlocked = true;
@@ -49,12 +58,12 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
 
         private void OnRenameClicked(object sender, RoutedEventArgs e)
         {
-            App.Favorites.RenameFavoriteFolder((FavoriteFolderNode)this.DataContext);
+            App.Favorites.RenameFavoriteFolder((FavoriteFolderNode)this.mTargetNode);
         }
 
         private void OnDeleteClicked(object sender, RoutedEventArgs e)
         {
-            App.Favorites.RemoveFavoriteFolder((FavoriteFolderNode)this.DataContext);
+            App.Favorites.RemoveFavoriteFolder((FavoriteFolderNode)this.mTargetNode);
         }
     }
 }

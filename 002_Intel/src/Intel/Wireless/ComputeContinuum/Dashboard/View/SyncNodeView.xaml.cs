@@ -11,7 +11,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
     /// </summary>
     public partial class SyncNodeView : UserControl
     {
-        NodeView mDraggedNode = null;
+        SyncNodeView mDraggedNode = null;
         Point mStartDragPoint;
         bool mIsCtrlKeyPressed = false;
 
@@ -22,13 +22,15 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
 
         private void UserControl_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            // A press on anything that is not a NodeView clears an earlier drag source, so
+            // A press on anything that is not a SyncNodeView clears an earlier drag source, so
             // MouseMove will not start a drag.
-            mDraggedNode = sender as NodeView;
+            mDraggedNode = sender as SyncNodeView;
 
             if (mDraggedNode != null)
             {
                 this.mStartDragPoint = e.GetPosition(null);
+                // Kept from the home window, whose DragMove would otherwise take the mouse.
+                e.Handled = true;
             }
         }
 

@@ -158,5 +158,40 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
             dlg.Owner = Application.Current.MainWindow;
             dlg.ShowDialog();
         }
+
+        private void HandleManageSyncDeviceCommand(object sender, ExecutedRoutedEventArgs args)
+        {
+            SyncDeviceViewModel syncDeviceVM = args.Parameter as SyncDeviceViewModel;
+            SyncSetupDialogContent child = new SyncSetupDialogContent();
+            child.DataContext = new SyncSetupViewModel(ViewModel, syncDeviceVM);
+            BaseDialog dlg = new BaseDialog("Sync Setup", DialogButtonType.Save, DialogButtonType.Cancel, DialogButtonType.NONE, child);
+            dlg.Owner = Application.Current.MainWindow;
+            dlg.ShowDialog();
+            syncDeviceVM.UpdateBriefcases();
+        }
+
+        private void OnSyncOptionsClick(object sender, RoutedEventArgs e)
+        {
+            SyncDeviceViewModel syncDeviceVM = ((FrameworkElement)sender).DataContext as SyncDeviceViewModel;
+            var optionsView = new SyncOptionsView() { Owner = Application.Current.MainWindow };
+            optionsView.DataContext = new SyncOptionsViewModel(syncDeviceVM.SyncJob);
+            optionsView.ShowDialog();
+        }
+
+        private void OnRenameBriefcaseClick(object sender, RoutedEventArgs e)
+        {
+            SyncBriefcaseViewModel briefcaseVM = ((FrameworkElement)sender).DataContext as SyncBriefcaseViewModel;
+            RenameBriefcaseDialogContent child = new RenameBriefcaseDialogContent();
+            child.DataContext = new SyncBriefcaseRenameViewModel(briefcaseVM);
+            BaseDialog dlg = new BaseDialog("Rename Briefcase", DialogButtonType.Save, DialogButtonType.Cancel, DialogButtonType.NONE, child);
+            dlg.Owner = Application.Current.MainWindow;
+            dlg.ShowDialog();
+        }
+
+        private void OnDeleteBriefcaseClick(object sender, RoutedEventArgs e)
+        {
+            SyncBriefcaseViewModel briefcaseVM = ((FrameworkElement)sender).DataContext as SyncBriefcaseViewModel;
+            briefcaseVM.DeleteBriefcase();
+        }
     }
 }

@@ -163,8 +163,10 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
             // them all.
             this._Controller.GetHotSpotProfileData(out hotspotSSID, out hotspotSecurity, out hotspotEncryption, out hotspotKeyFormat, out hotspotMIFSet, out hotspotPrimaryKey, out hotspotSecondaryKey, out hotspotSSIDname, out hotspotSecurityname);
 
+            // The engine's secondary key (the passphrase) is also the profile's SecondaryKey, the
+            // key SetHotSpotProfile hands back.
             Profile profile = new Profile(hotspotSSID, hotspotSecurity, hotspotEncryption, hotspotKeyFormat, hotspotMIFSet, hotspotPrimaryKey,
-                hotspotSecondaryKey, hotspotSSIDname, hotspotSecurityname);
+                hotspotSecondaryKey, hotspotSecondaryKey, hotspotSecurityname);
 
             return profile;
         }

@@ -60,6 +60,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
             ToggleMyWiFiCommand = new RelayCommand(x => App.PanLibrary.IsMyWiFiEnabled = !App.PanLibrary.IsMyWiFiEnabled);
 
             App.DataStore.DeviceListChangedEvent += (sender, args) => Update();
+            App.DataStore.ConnectionStatusChangedEvent += (sender, args) => RefreshDevice(args.ChangedService.Device);
+            App.DataStore.LocalServiceEnabledStateChangedEvent += (sender, args) => Update();
             App.Favorites.FavoriteInfoChangedEvent += (reason, node) => Update();
             App.PanLibrary.RadioChangedEvent += () => OnPropertyChanged("IsMyWiFiEnabled");
             App.PanLibrary.HotSpotChangedEvent += () => OnPropertyChanged("IsHotSpotEnabled");
@@ -171,6 +173,19 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
             }
 
             SyncViewModel.RefreshDevices(_deviceNodes);
+        }
+
+        /// <summary>
+        /// A connection of the device changed: its tile takes the device's current services and
+        /// states.
+        /// </summary>
+        private void RefreshDevice(Device device)
+        {
+            NodeViewModel dvm = App.DataStore.FindDevice(device);
+            if (dvm != null)
+            {
+                dvm.Device = new CCDevice(device);
+            }
         }
 
         public Node FindDeviceNode(string deviceUid)

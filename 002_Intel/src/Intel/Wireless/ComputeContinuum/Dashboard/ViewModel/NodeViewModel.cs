@@ -229,6 +229,14 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
             App.ServiceController.Connect(this, Enum_ServiceType.FileSharing);
         }
 
+        /// <summary>
+        /// Makes this device the receiving end of the transfer it now offers.
+        /// </summary>
+        public void ReceiveFiles()
+        {
+            FileTransferService = new FileTransferService(_device.MiniDashDevice);
+        }
+
         private bool IsDropAccepted(DragEventArgs e, Node targetNode)
         {
             if (targetNode == null)

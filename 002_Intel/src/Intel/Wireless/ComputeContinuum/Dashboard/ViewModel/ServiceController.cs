@@ -304,6 +304,11 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
         private void OpenFileTransferView(Service changedService, NodeViewModel dvm, bool isInvitor)
         {
             Log.WriteToLog("Enter: ServiceController.OpenFileTransferView", Enum_LogEntrySeverity.LogInfo);
+            // An accepted transfer is received, even from a device files were sent to before.
+            if (!isInvitor)
+            {
+                dvm.ReceiveFiles();
+            }
             FileTransferView fileTransferView = new FileTransferView();
             FileTransferViewModel fileTransferViewModel = new FileTransferViewModel(fileTransferView);
             fileTransferViewModel.RemoteDVM = FindDVMForService(changedService);

@@ -15,23 +15,25 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
         }
 
         /// <summary>
-        /// Subscribing waits for Loaded; if DataContext is not a SyncPreviewViewModel, ViewModel is
-        /// null and this throws.
+        /// Subscribing waits for Loaded, and the preview starts only then, so SyncContinue is not
+        /// missed; if DataContext is not a SyncPreviewViewModel, ViewModel is null and this throws.
         /// </summary>
         private void SyncPreviewView_Loaded(object sender, RoutedEventArgs e)
         {
             ViewModel.SyncContinue += this.ViewModel_SyncContinue;
+            ViewModel.BeginPreview();
         }
 
         /// <summary>
-        /// Invoke runs StartSync and Close on the UI thread and blocks the raising thread until
-        /// both finish.
+        /// Invoke runs StartSync, opens the activity window and closes this one on the UI thread,
+        /// and blocks the raising thread until all are done.
         /// </summary>
         void ViewModel_SyncContinue(object sender, EventArgs e)
         {
             this.Dispatcher.Invoke(new Action(() =>
             {
                 ViewModel.StartSync();
+                ShowActivity();
                 this.Close();
             }));
         }
@@ -75,7 +77,17 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
         private void HandleStartSyncClick(object sender, RoutedEventArgs e)
         {
             ViewModel.StartSync();
+            ShowActivity();
             Close();
+        }
+
+        /// <summary>
+        /// The sync's progress is followed in the activity window once the preview closes.
+        /// </summary>
+        private void ShowActivity()
+        {
+            var activity = new SyncActivityView() { DataContext = ViewModel, Owner = this.Owner };
+            activity.Show();
         }
 
         private void HandleCancelSyncClick(object sender, RoutedEventArgs e)
