@@ -38,6 +38,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
             bool isGroup = this.mTargetNode is FavoriteFolderNode;
 
             this.BlockMenuItem.Visibility = isDevice ? Visibility.Visible : Visibility.Collapsed;
+            this.AddSyncDeviceMenuItem.Visibility = (isDevice && !this.mTargetNode.DVM.Device.IsSyncDevice) ? Visibility.Visible : Visibility.Collapsed;
+            this.RemoveSyncDeviceMenuItem.Visibility = (isDevice && this.mTargetNode.DVM.Device.IsSyncDevice) ? Visibility.Visible : Visibility.Collapsed;
             this.RenameMenuItem.Visibility = isGroup ? Visibility.Visible : Visibility.Collapsed;
             this.DeleteMenuItem.Visibility = isGroup ? Visibility.Visible : Visibility.Collapsed;
 
@@ -54,6 +56,19 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
             {
                 node.DVM.Device.MiniDashDevice.IsBlocked = true;
             }
+        }
+
+        /// <summary>
+        /// A sync device is listed in the Sync tab (the setter refreshes the home view).
+        /// </summary>
+        private void OnAddSyncDeviceClicked(object sender, RoutedEventArgs e)
+        {
+            this.mTargetNode.DVM.Device.IsSyncDevice = true;
+        }
+
+        private void OnRemoveSyncDeviceClicked(object sender, RoutedEventArgs e)
+        {
+            this.mTargetNode.DVM.Device.IsSyncDevice = false;
         }
 
         private void OnRenameClicked(object sender, RoutedEventArgs e)
