@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Intel.FileSync;
 using Intel.FileSync.Data.DataModel;
 using Xunit;
@@ -195,6 +196,12 @@ namespace Suite.Tests.FileSync
 
             Assert.False(job.StartSync());
             Assert.True(Directory.GetFiles(_remote).Length < 5);
+
+            // Cancelled at the preview, the session ends: the master is no longer connected.
+            job.Preview();
+            job.CancelSync();
+            object lib = typeof(SyncManager).GetField("Lib", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+            Assert.False((bool)lib.GetType().GetMethod("DisconnectFromRemote").Invoke(lib, null));
         }
 
         [Fact]

@@ -17,6 +17,7 @@ namespace Intel.FileSync
         internal readonly SyncManager Manager;
         internal readonly CSyncJob Native;
         private readonly bool hub;
+        private bool previewed;
 
         internal SyncJob(SyncManager manager, CSyncJob native, bool hub)
         {
@@ -69,6 +70,7 @@ namespace Intel.FileSync
         public IList<SyncJobDetail> Preview()
         {
             this.BeginSession();
+            this.previewed = true;
 
             List<SyncJobDetail> details = new List<SyncJobDetail>();
             foreach (TransferListType list in Enum.GetValues(typeof(TransferListType)))
@@ -88,6 +90,7 @@ namespace Intel.FileSync
         /// </summary>
         public bool StartSync()
         {
+            this.previewed = false;
             bool result = this.Manager.Lib.performSync();
             this.EndSession();
 
@@ -102,6 +105,12 @@ namespace Intel.FileSync
         public void CancelSync()
         {
             this.Manager.Lib.cancelSync(this.Name);
+            // A session cancelled at its preview (nothing copying) ends here; a copy ends it in StartSync.
+            if (this.previewed)
+            {
+                this.previewed = false;
+                this.EndSession();
+            }
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using System.Windows.Input;
 using MiniDashboardLib;
 using Intel.Wireless.ComputeContinuum.Dashboard.Model;
 using Intel.Wireless.ComputeContinuum.Dashboard.Service;
+using Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs;
 
 namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 {
@@ -35,6 +36,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
             ChatCommand = new RelayCommand(x => App.ServiceController.Connect(this, Enum_ServiceType.Chat), CanExecuteChatCommand);
             ToggleFavoriteSettingCommand = new RelayCommand(x => ExecuteToggleFavoriteSetting());
             LocalDeviceMenu_DownloadsCommand = new RelayCommand(x => Process.Start("explorer.exe", App.DB.DownloadFolder));
+            LocalDeviceMenu_HotspotSettingsCommand = new RelayCommand(x => CCDashDialog.ShowHotspotSecuritySettingsDlg());
         }
 
         #region Properties
@@ -152,6 +154,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
         public ICommand ToggleFavoriteSettingCommand { get; private set; }
 
         public ICommand LocalDeviceMenu_DownloadsCommand { get; private set; }
+
+        public ICommand LocalDeviceMenu_HotspotSettingsCommand { get; private set; }
 
         #endregion
 

@@ -313,6 +313,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
             FileTransferViewModel fileTransferViewModel = new FileTransferViewModel(fileTransferView);
             fileTransferViewModel.RemoteDVM = FindDVMForService(changedService);
             fileTransferViewModel.IsInvitor = isInvitor;
+            // "Close this window when the transfer is done" closes it as the Close button does.
+            fileTransferViewModel.CloseViewEvent += () => fileTransferViewModel.CloseCommand.Execute(null);
             fileTransferView.DataContext = fileTransferViewModel;
             fileTransferView.Owner = System.Windows.Application.Current.MainWindow;
             _ActiveServiceWindows.Add(fileTransferView);

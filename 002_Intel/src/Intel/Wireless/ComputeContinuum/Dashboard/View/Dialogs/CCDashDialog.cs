@@ -337,6 +337,32 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
             return newBaseDialog.DialogResult;
         }
 
+        /// <summary>
+        /// The settings are saved only when the user clicks Save.
+        /// </summary>
+        public static DialogButtonType ShowHotspotSecuritySettingsDlg()
+        {
+            HotspotSecuritySettingsViewModel newViewModel = new HotspotSecuritySettingsViewModel();
+            HotspotSecuritySettingsDialogContent newDockPanel = new HotspotSecuritySettingsDialogContent();
+            newDockPanel.DataContext = newViewModel;
+
+            BaseDialog newBaseDialog = new BaseDialog(
+                (String)System.Windows.Application.Current.FindResource("Dlg_CCDash_HotspotSecuritySettings"),
+                DialogButtonType.Save,
+                DialogButtonType.Cancel,
+                DialogButtonType.NONE,
+                newDockPanel);
+            newBaseDialog.Owner = System.Windows.Application.Current.MainWindow;
+
+            newBaseDialog.ShowDialog();
+
+            if (newBaseDialog.DialogResult == DialogButtonType.Save)
+            {
+                newViewModel.SaveBasicSettings(newDockPanel.SSIDTextBox.Text.Trim(), newDockPanel.SecondaryKeyTextBox.Text);
+            }
+            return newBaseDialog.DialogResult;
+        }
+
         public static DialogButtonType ShowDeleteGroupDlg(Intel.Wireless.ComputeContinuum.Dashboard.ViewModel.Node nodeToBeDeleted, out Boolean keepFavorites)
         {
             DeleteGroupDialogViewModel newViewModel = new DeleteGroupDialogViewModel();
