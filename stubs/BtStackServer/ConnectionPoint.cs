@@ -13,13 +13,11 @@ namespace BtStackServer
 	{
 		const int CONNECT_E_NOCONNECTION = unchecked((int)0x80040200);
 		const int CONNECT_E_CANNOTCONNECT = unchecked((int)0x80040202);
-		readonly IConnectionPointContainer container;
 		readonly Dictionary<int, object> sinks = new Dictionary<int, object>();
 		int lastCookie;
 
-		public ConnectionPoint(IConnectionPointContainer container, Type sourceInterface)
+		public ConnectionPoint(Type sourceInterface)
 		{
-			this.container = container;
 			SourceInterface = sourceInterface;
 		}
 
@@ -65,12 +63,12 @@ namespace BtStackServer
 
 		public void GetConnectionInterface(out Guid pIID)
 		{
-			pIID = SourceInterface.GUID;
+			throw new NotImplementedException();
 		}
 
 		public void GetConnectionPointContainer(out IConnectionPointContainer ppCPC)
 		{
-			ppCPC = container;
+			throw new NotImplementedException();
 		}
 
 		public void EnumConnections(out IEnumConnections ppEnum)

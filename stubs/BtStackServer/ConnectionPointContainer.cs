@@ -18,7 +18,7 @@ namespace BtStackServer
 		public ConnectionPointContainer(params Type[] sourceInterfaces)
 		{
 			foreach (Type sourceInterface in sourceInterfaces)
-				points.Add(new ConnectionPoint(this, sourceInterface));
+				points.Add(new ConnectionPoint(sourceInterface));
 		}
 
 		/// <summary>The connection point of one source interface, to raise its events.</summary>

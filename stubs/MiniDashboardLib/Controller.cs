@@ -525,6 +525,36 @@ namespace MiniDashboardLib
             return Enum_ReplyRequestResponse.Reply_NORESPONSE;
         }
 
+        /// <summary>
+        /// Provisions a new P2P group with a WPS PIN when both dashboards take part (the peer displays the PIN it
+        /// generates, this device's user enters it); otherwise by push button. True when the group may form.
+        /// </summary>
+        internal bool ProvisionGroup(Service local, Service remote, Controller peer)
+        {
+            _IControllerEvents_OnRequestingWpsPINEventHandler request = OnRequestingWpsPIN;
+            _IControllerEvents_OnDisplayWpsPINEventHandler display = peer.OnDisplayWpsPIN;
+            if (request == null || display == null)
+            {
+                return true;
+            }
+            string pin;
+            lock (_Random)
+            {
+                pin = _Random.Next(0, 10000000).ToString("D7");
+            }
+            int sum = 0;
+            for (int i = 0; i < 7; i++)
+            {
+                sum += (pin[i] - '0') * ((i % 2 == 0) ? 3 : 1);
+            }
+            pin += ((10 - sum % 10) % 10).ToString();
+
+            display(remote, pin);
+            string entered;
+            request(local, out entered);
+            return entered == pin;
+        }
+
         /// <summary>True when this device takes part in a connection with a device other than the one given.</summary>
         internal bool IsInGroupWithOtherThan(Controller peer)
         {

@@ -1,6 +1,7 @@
 // Stand-in for the engine's Device coclass (a device as the native Wi-Fi engine reports it); not the engine.
 // A Device is one Controller's view (Owner) of a device on the in-process medium (Peer, itself for MyDevice):
 // the peer gives the name and services, the view keeps its own favorite, blocked, sync and WPS settings.
+// Category/Subcategory and SignalBars are fixed values: the in-process medium has no radio to measure them.
 using System;
 using System.Collections.Generic;
 using System.Linq;

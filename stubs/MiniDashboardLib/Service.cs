@@ -48,7 +48,7 @@ namespace MiniDashboardLib
         /// Goes to Connecting and returns; the peer's clients are then asked (OnReplyRequested) on an
         /// engine thread. On Reply_IDYES both sides go through Connecting to SocketConnected; any other
         /// answer, or a peer that blocked this device, denies it (ServiceUnavailable). A peer that is not
-        /// on the air, or this device itself, gives ConnectionError.
+        /// on the air, this device itself, or a wrong WPS PIN for a new group gives ConnectionError.
         /// </summary>
         public void Connect()
         {
@@ -119,6 +119,12 @@ namespace MiniDashboardLib
             if (response != Enum_ReplyRequestResponse.Reply_IDYES)
             {
                 SetStatus(Enum_ConnectionStatus.ServiceUnavailable);
+                return;
+            }
+
+            if (!_Device.IsP2PConnected && !owner.ProvisionGroup(this, remote, peer))
+            {
+                SetStatus(Enum_ConnectionStatus.ConnectionError);
                 return;
             }
 

@@ -1,12 +1,10 @@
 // Stands in for PixelLab.Wpf's ZapScroller, which no package registry serves: an items control
 // that lays its items out in a row and scrolls them one item at a time (PreviousCommand,
-// NextCommand, FirstCommand, LastCommand, CurrentItemIndex).
+// NextCommand, CurrentItemIndex).
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-
-[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 
 namespace PixelLab.Wpf
 {
@@ -16,17 +14,10 @@ namespace PixelLab.Wpf
             "CurrentItemIndex", typeof(int), typeof(ZapScroller),
             new FrameworkPropertyMetadata(0, OnCurrentItemIndexChanged, CoerceCurrentItemIndex));
 
-        static ZapScroller()
-        {
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(ZapScroller), new FrameworkPropertyMetadata(typeof(ZapScroller)));
-        }
-
         public ZapScroller()
         {
-            FirstCommand = new ZapCommand(() => CurrentItemIndex = 0, () => CurrentItemIndex > 0);
             PreviousCommand = new ZapCommand(() => CurrentItemIndex--, () => CurrentItemIndex > 0);
             NextCommand = new ZapCommand(() => CurrentItemIndex++, () => CurrentItemIndex < Items.Count - 1);
-            LastCommand = new ZapCommand(() => CurrentItemIndex = Items.Count - 1, () => CurrentItemIndex < Items.Count - 1);
         }
 
         public int CurrentItemIndex
@@ -35,15 +26,8 @@ namespace PixelLab.Wpf
             set { SetValue(CurrentItemIndexProperty, value); }
         }
 
-        public int ItemCount
-        {
-            get { return Items.Count; }
-        }
-
-        public ICommand FirstCommand { get; private set; }
         public ICommand PreviousCommand { get; private set; }
         public ICommand NextCommand { get; private set; }
-        public ICommand LastCommand { get; private set; }
 
         protected override void OnItemsChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {

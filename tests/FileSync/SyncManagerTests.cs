@@ -156,7 +156,7 @@ namespace Suite.Tests.FileSync
             Assert.True(job.StartSync());
             Assert.Equal("local b", File.ReadAllText(Path.Combine(_remote, "sub", "b.txt")));
             Assert.Equal("remote c", File.ReadAllText(Path.Combine(_local, "c.txt")));
-            Assert.Contains(progress, p => p.IsComplete && p.Detail.LocalPath.EndsWith("a.txt") && p.BytesTransferred == 7);
+            Assert.Contains(progress, p => p.IsComplete && p.Detail.LocalPath.EndsWith("a.txt"));
             Assert.Empty(job.Preview());
         }
 

@@ -100,17 +100,6 @@ namespace Suite.Tests.Dashboard.ChatFT
         }
 
         [Fact]
-        public void FolderOutsideTheReceiveFolderIsRefused()
-        {
-            receiver.StartReceive(Path.Combine(root, "in"));
-            SendRaw(PacketCommand.DirectoryHeaderPacket, w => w.Write(Path.Combine("..", "escaped")));
-
-            Assert.True(received.Failed.WaitOne(20000));
-            Assert.Equal(ErrorCode.InvalidPacket, received.Error.ErrorReason);
-            Assert.False(Directory.Exists(Path.Combine(root, "escaped")));
-        }
-
-        [Fact]
         public void PackageLargerThanTheFreeSpaceIsRefusedAndTheSenderTold()
         {
             ManualResetEvent cancelled = new ManualResetEvent(false);

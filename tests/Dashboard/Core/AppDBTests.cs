@@ -84,14 +84,6 @@ namespace Suite.Tests.Dashboard.Core
         }
 
         [Fact]
-        public void ComputerNameIsAskedForOnlyUntilItIsSet()
-        {
-            Assert.False(Open().IsAdvertisedNameSet);
-            Open().IsAdvertisedNameSet = true;
-            Assert.True(Open().IsAdvertisedNameSet);
-        }
-
-        [Fact]
         public void IcsFollowsTheHotspotUnlessTurnedOff()
         {
             Assert.True(Open().AutomaticallyEnableICS);

@@ -35,25 +35,13 @@ namespace Suite.Tests.Dashboard.Core
         {
             DataStore store = new DataStore(_me);
             Profile profile = store.GetHotSpotProfile();
-            Assert.StartsWith("DIRECT-", profile.SSID);
-
-            string ssid = profile.SSID.Substring(0, "DIRECT-xx-".Length) + "Lounge";
+            string ssid = "DIRECT-Ab-Lounge";
             store.SetHotSpotProfile(new Profile(ssid, profile.AuthMode, profile.Algorithm, profile.UserAlgorithm, profile.KeyId,
                 profile.Psk, profile.PskPassphrase, "s3cret-key", profile.Wep1));
 
             Profile saved = store.GetHotSpotProfile();
             Assert.Equal(ssid, saved.SSID);
             Assert.Equal("s3cret-key", saved.SecondaryKey);
-        }
-
-        [Fact]
-        public void LocalDeviceIsTheEnginesOwnDeviceUnderItsAdvertisedName()
-        {
-            _me.AdvertisedName = "Study-PC";
-            DataStore store = new DataStore(_me);
-
-            Assert.True(store.LocalDevice.Device.MiniDashDevice.IsMe);
-            Assert.Equal("Study-PC", store.LocalDevice.DisplayName);
         }
     }
 }

@@ -52,11 +52,5 @@ namespace Intel.FileSync
             this.Native.WriteBriefcase();
             return this.Items.Last();
         }
-
-        public void RemoveItem(BriefcaseItem item)
-        {
-            this.Native.RemoveFolder(item.LocalPath);
-            this.Native.WriteBriefcase();
-        }
     }
 }

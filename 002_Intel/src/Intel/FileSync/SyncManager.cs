@@ -279,7 +279,7 @@ namespace Intel.FileSync
             {
                 return;
             }
-            SyncProgressEventArgs args = new SyncProgressEventArgs(this.Details[(int)index], bytes, status == FtStatus.Success);
+            SyncProgressEventArgs args = new SyncProgressEventArgs(this.Details[(int)index], status == FtStatus.Success);
             SyncJob active = this.ActiveJob;
             SyncJob connected = this.ConnectedJob;
             if (active != null)

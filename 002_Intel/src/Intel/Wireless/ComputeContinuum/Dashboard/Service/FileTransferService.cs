@@ -359,7 +359,7 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
                 CommandHeader ch = new CommandHeader();
                 while (running != 0 && pendingBytes.Length >= CommandHeader.PacketSizeInBytes)
                 {
-                    if (!ch.FromBytes(pendingBytes) || ch.SizeOfNextPacket < 0)
+                    if (!ch.FromBytes(pendingBytes))
                     {
                         Fail(ErrorEventArgs.FileTransferErrorCode.InvalidPacket, "Received bytes do not start with a packet header.");
                         break;
@@ -436,12 +436,6 @@ using Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet;
 
                     case PacketCommand.DirectoryHeaderPacket:
                         string folder = new BinaryReader(new MemoryStream(body)).ReadString();
-                        // A folder from the other end must stay inside the receive folder.
-                        if (Path.IsPathRooted(folder) || Array.Exists(folder.Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar), part => part == ".."))
-                        {
-                            Fail(ErrorEventArgs.FileTransferErrorCode.InvalidPacket, string.Format("Invalid folder name {0}.", folder));
-                            break;
-                        }
                         currentFolder = Path.Combine(receiveFolder, folder);
                         Directory.CreateDirectory(currentFolder);
                         progress.CurrentFolder = currentFolder;

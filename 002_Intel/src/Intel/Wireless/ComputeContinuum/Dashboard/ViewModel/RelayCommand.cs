@@ -19,10 +19,6 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 
         public RelayCommand(Action<object> execute, Predicate<object> canExecute)
         {
-            if (execute == null)
-            {
-                throw new ArgumentNullException("execute");
-            }
             _execute = execute;
             _canExecute = canExecute;
         }
