@@ -15,8 +15,14 @@ namespace MiniDashboardLib
         /// <summary>Names the command LaunchDashboard starts (a program path, optionally quoted, then its arguments).</summary>
         public const string DashboardCommandSetting = "CCDASH_COMMAND";
 
+        /// <summary>Names the one legacy WPS device waiting to enroll: its name, then "|" and the PIN printed on it.</summary>
+        public const string LegacyDeviceSetting = "CCDASH_LEGACY_DEVICE";
+
         /// <summary>WPS walk time: a legacy registration with no enrollee ends after it.</summary>
         private const int LegacyWalkTimeMilliseconds = 120000;
+
+        /// <summary>How long the waiting legacy device takes to enroll once a registration it can join is open.</summary>
+        private const int LegacyEnrollMilliseconds = 2000;
 
         internal static readonly object Medium = new object();
         private static readonly List<Controller> _Controllers = new List<Controller>();
@@ -420,12 +426,14 @@ namespace MiniDashboardLib
                 OnAddingLegacyDeviceFailed?.Invoke((short)Enum_EngineError.ErrorInvalidPIN);
                 return;
             }
-            StartLegacyRegistration();
+            string[] device = (Environment.GetEnvironmentVariable(LegacyDeviceSetting) ?? "").Split('|');
+            StartLegacyRegistration(device.Length > 1 && device[1].Trim() == pin ? device[0] : null);
         }
 
         public void AddLegacyDevicePushButton()
         {
-            StartLegacyRegistration();
+            string device = Environment.GetEnvironmentVariable(LegacyDeviceSetting);
+            StartLegacyRegistration(string.IsNullOrWhiteSpace(device) ? null : device.Split('|')[0]);
         }
 
         public void StopLegacyDeviceRegistration()
@@ -441,10 +449,11 @@ namespace MiniDashboardLib
         }
 
         /// <summary>
-        /// Opens the registrar for one walk time. No legacy enrollee exists on the in-process medium,
-        /// so an open registration ends as failed (timeout) unless it is stopped first.
+        /// Opens the registrar for one walk time. The legacy device named by LegacyDeviceSetting (enrollee,
+        /// when the registration is one it can join) enrolls shortly; else the registration ends as failed
+        /// (timeout) unless it is stopped first.
         /// </summary>
-        private void StartLegacyRegistration()
+        private void StartLegacyRegistration(string enrollee)
         {
             StopLegacyDeviceRegistration();
             lock (Medium)
@@ -461,10 +470,15 @@ namespace MiniDashboardLib
                         _LegacyRegistration.Dispose();
                         _LegacyRegistration = null;
                     }
-                    OnAddingLegacyDeviceFailed?.Invoke((short)Enum_EngineError.ErrorTimeout);
+                    if (enrollee == null)
+                    {
+                        OnAddingLegacyDeviceFailed?.Invoke((short)Enum_EngineError.ErrorTimeout);
+                        return;
+                    }
+                    OnAddingLegacyDeviceSucceeded?.Invoke(_HotspotSSID, "", enrollee, "", enrollee, 0, 0, "", false);
                 });
                 _LegacyRegistration = timer;
-                timer.Change(LegacyWalkTimeMilliseconds, Timeout.Infinite);
+                timer.Change(enrollee == null ? LegacyWalkTimeMilliseconds : LegacyEnrollMilliseconds, Timeout.Infinite);
             }
         }
 

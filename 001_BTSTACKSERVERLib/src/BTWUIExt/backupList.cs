@@ -86,34 +86,29 @@ namespace BTWUIExt
 					{
 						if (subSubDir.GetFiles().Length > 0)
 						{
-							if (_backupLatest == null)
+							//determine if this one is latest
+							ulong currentTime = 0, latestTime = 0;
+							// _backupDetails is the directory being scanned; stamps compare as
+							// numbers, e.g. 200903151430 > 200902011200.
+							try
 							{
-								_backupLatest = new backupDetails(subDir.Name);
-							}
-							else
-							{
-								//determine if this one is latest
-								ulong currentTime = 0, latestTime = 0;
-								// _backupDetails is the directory being scanned; stamps compare as
-								// numbers, e.g. 200903151430 > 200902011200.
-								try
-								{
-									string thisDate = _backupDetails.BackupDateTimeCommandLine;
-									string latestDate = _backupLatest.BackupDateTimeCommandLine;
-									currentTime = UInt64.Parse(thisDate);
-									latestTime = UInt64.Parse(latestDate);
+								string thisDate = _backupDetails.BackupDateTimeCommandLine;
+								currentTime = UInt64.Parse(thisDate);
 
-									if (currentTime > latestTime)
-									{
-										_backupLatest = new backupDetails(subDir.Name);
-									}
-								}
-								catch (Exception ex)
+								if (_backupLatest != null)
 								{
-									// A bad stamp shows a message and that directory is skipped
-									// for the comparison.
-									System.Windows.Forms.MessageBox.Show(ex.Message);
+									latestTime = UInt64.Parse(_backupLatest.BackupDateTimeCommandLine);
 								}
+								if (_backupLatest == null || currentTime > latestTime)
+								{
+									_backupLatest = new backupDetails(subDir.Name);
+								}
+							}
+							catch (Exception ex)
+							{
+								// A bad stamp shows a message and that directory is skipped
+								// for the comparison.
+								System.Windows.Forms.MessageBox.Show(ex.Message);
 							}
 						}
 					}
@@ -148,6 +143,7 @@ namespace BTWUIExt
 					}
 					catch (Exception ex)
 					{
+						_foundLatest = false;
 						System.Windows.Forms.MessageBox.Show(ex.Message);
 					}
 
@@ -198,30 +194,25 @@ namespace BTWUIExt
 					{
 						if (subSubDir.GetFiles().Length > 0)
 						{
-							if (_backupLatest == null)
+							//determine if this one is latest
+							ulong currentTime = 0, latestTime = 0;
+							try
 							{
-								_backupLatest = new backupDetails(subDir.Name);
-							}
-							else
-							{
-								//determine if this one is latest
-								ulong currentTime = 0, latestTime = 0;
-								try
-								{
-									string thisDate = _backupDetails.BackupDateTimeCommandLine;
-									string latestDate = _backupLatest.BackupDateTimeCommandLine;
-									currentTime = UInt64.Parse(thisDate);
-									latestTime = UInt64.Parse(latestDate);
+								string thisDate = _backupDetails.BackupDateTimeCommandLine;
+								currentTime = UInt64.Parse(thisDate);
 
-									if (currentTime > latestTime)
-									{
-										_backupLatest = new backupDetails(subDir.Name);
-									}
-								}
-								catch (Exception ex)
+								if (_backupLatest != null)
 								{
-									System.Windows.Forms.MessageBox.Show(ex.Message);
+									latestTime = UInt64.Parse(_backupLatest.BackupDateTimeCommandLine);
 								}
+								if (_backupLatest == null || currentTime > latestTime)
+								{
+									_backupLatest = new backupDetails(subDir.Name);
+								}
+							}
+							catch (Exception ex)
+							{
+								System.Windows.Forms.MessageBox.Show(ex.Message);
 							}
 						}
 					}
@@ -253,7 +244,7 @@ namespace BTWUIExt
 					}
 					catch (Exception ex)
 					{
-						// On a parse failure _foundLatest keeps the previous directory's value.
+						_foundLatest = false;
 						System.Windows.Forms.MessageBox.Show(ex.Message);
 					}
 
