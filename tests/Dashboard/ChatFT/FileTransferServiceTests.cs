@@ -49,14 +49,15 @@ namespace Suite.Tests.Dashboard.ChatFT
             Write(Path.Combine(tree, "sub", "b.bin"), 200000);
             Write(Path.Combine(tree, "sub", "deeper", "c.txt"), 0);
             Directory.CreateDirectory(Path.Combine(tree, "empty"));
-            string loose = Path.Combine(root, "out", "loose.txt");
+            // A name beyond Latin: the file header carries names at two bytes per char.
+            string loose = Path.Combine(root, "out", "日本語の書類.txt");
             Write(loose, 3);
 
             receiver.StartReceive(Path.Combine(root, "in"));
             Sender(tree, loose).StartSend();
 
             Assert.True(sent.Finished.WaitOne(20000) && received.Finished.WaitOne(20000));
-            foreach (string file in new[] { "Photos/a.txt", "Photos/sub/b.bin", "Photos/sub/deeper/c.txt", "loose.txt" })
+            foreach (string file in new[] { "Photos/a.txt", "Photos/sub/b.bin", "Photos/sub/deeper/c.txt", "日本語の書類.txt" })
             {
                 Assert.Equal(File.ReadAllBytes(Path.Combine(root, "out", file)), File.ReadAllBytes(Path.Combine(root, "in", file)));
             }

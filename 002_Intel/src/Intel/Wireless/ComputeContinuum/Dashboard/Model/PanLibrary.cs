@@ -369,6 +369,11 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Model
                         Common.Log.WriteToLog(string.Format("Inside PanLibrary::IsHotSpotEnabled.  About to call COM Controller method HotSpotStatus with a value of {0}",
                                     MiniDashboardLib.Enum_OnOffSwitchStatus.SwitchOn.ToString()), MiniDashboardLib.Enum_LogEntrySeverity.LogInfo);
                         _Controller.HotSpotStatus = MiniDashboardLib.Enum_OnOffSwitchStatus.SwitchOn;
+                        if (!App.DB.DontShowHotSpotPopup)
+                        {
+                            View.Dialogs.MessageBoxView.ShowMessageBox(Application.Current.MainWindow, MessageBoxButton.OK, string.Empty,
+                                (string)Application.Current.FindResource("MainUI_HotSpotOnWarning"), null, null, View.Dialogs.DontShowThisMessageAgainEnum.HotSpot);
+                        }
                     }
                     else
                     {
@@ -411,6 +416,11 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Model
                         Common.Log.WriteToLog(string.Format("Inside PanLibrary::IsICSEnabled.  About to call COM Controller method ICSEnabledStatus with a value of {0}",
                                     MiniDashboardLib.Enum_OnOffSwitchStatus.SwitchOn.ToString()), MiniDashboardLib.Enum_LogEntrySeverity.LogInfo);
                         _Controller.ICSEnabledStatus = MiniDashboardLib.Enum_OnOffSwitchStatus.SwitchOn;
+                        if (!App.DB.DontShowICSPopup)
+                        {
+                            View.Dialogs.MessageBoxView.ShowMessageBox(Application.Current.MainWindow, MessageBoxButton.OK, string.Empty,
+                                (string)Application.Current.FindResource("MainUI_ICSOnWarning"), null, null, View.Dialogs.DontShowThisMessageAgainEnum.InternetConnectionSharing);
+                        }
                     }
                     else
                     {

@@ -26,8 +26,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
         private Node mTargetNode;
 
         /// <summary>
-        /// A device offers Block, a favorite group offers Rename and Delete. A node with nothing to
-        /// offer closes the menu.
+        /// A device offers Block and Rename, a favorite group offers Rename and Delete. A node with
+        /// nothing to offer closes the menu.
         /// </summary>
         private void OnOpened(object sender, RoutedEventArgs e)
         {
@@ -40,7 +40,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
             this.BlockMenuItem.Visibility = isDevice ? Visibility.Visible : Visibility.Collapsed;
             this.AddSyncDeviceMenuItem.Visibility = (isDevice && !this.mTargetNode.DVM.Device.IsSyncDevice) ? Visibility.Visible : Visibility.Collapsed;
             this.RemoveSyncDeviceMenuItem.Visibility = (isDevice && this.mTargetNode.DVM.Device.IsSyncDevice) ? Visibility.Visible : Visibility.Collapsed;
-            this.RenameMenuItem.Visibility = isGroup ? Visibility.Visible : Visibility.Collapsed;
+            this.RenameMenuItem.Visibility = (isDevice || isGroup) ? Visibility.Visible : Visibility.Collapsed;
             this.DeleteMenuItem.Visibility = isGroup ? Visibility.Visible : Visibility.Collapsed;
 
             if (!isDevice && !isGroup)
@@ -71,9 +71,23 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
             this.mTargetNode.DVM.Device.IsSyncDevice = false;
         }
 
+        /// <summary>
+        /// A device's new name is its FriendlyName, which DisplayName shows once the lists are
+        /// rebuilt.
+        /// </summary>
         private void OnRenameClicked(object sender, RoutedEventArgs e)
         {
-            App.Favorites.RenameFavoriteFolder((FavoriteFolderNode)this.mTargetNode);
+            Node node = this.mTargetNode;
+            string newDeviceName;
+            if (node is FavoriteFolderNode)
+            {
+                App.Favorites.RenameFavoriteFolder((FavoriteFolderNode)node);
+            }
+            else if (CCDashDialog.ShowRenameDeviceDlg(node, out newDeviceName) == DialogButtonType.Save)
+            {
+                node.DVM.Device.MiniDashDevice.FriendlyName = newDeviceName;
+                App.HomeViewModel.Update();
+            }
         }
 
         private void OnDeleteClicked(object sender, RoutedEventArgs e)

@@ -230,6 +230,9 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
         public void SendFiles(string[] paths)
         {
             FileTransferService = new FileTransferService(_device.MiniDashDevice, new List<string>(paths));
+            // An open file sharing window for this device is closed first, as the receiving side
+            // does, or Connect finds it and opens no window to start the send.
+            App.ServiceController.CloseActiveServiceWindow(this, Enum_ServiceType.FileSharing);
             App.ServiceController.Connect(this, Enum_ServiceType.FileSharing);
         }
 

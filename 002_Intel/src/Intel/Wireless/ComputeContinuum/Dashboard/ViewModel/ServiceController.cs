@@ -541,7 +541,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
                 string appServiceDeviceUID = string.Empty;
                 string servicesDeviceUID = string.Empty;
                 Enum_ServiceType appServiceType = Enum_ServiceType.UnknownServiceType;
-                if (serviceType == Enum_ServiceType.FileSharing)
+                if (serviceType == Enum_ServiceType.FileSharing && appServiceWindowVM is FileTransferViewModel)
                 {
                     appServiceDeviceUID = appServiceWindowVM.RemoteDVM.FileTransferService.Device.DeviceUID;
                     servicesDeviceUID = nvm.FileTransferService.Device.DeviceUID;

@@ -121,7 +121,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet
 
             using (MemoryStream ms = new MemoryStream(packet))
             {
-                using (BinaryReader reader = new BinaryReader(ms))
+                using (BinaryReader reader = new BinaryReader(ms, Encoding.Unicode))
                 {
                     totalBytesInFile    = reader.ReadUInt64();      // unsigned long long : 8 bytes
                     totalBlocksInFile   = reader.ReadUInt16();      // unsigned short     : 2 bytes
@@ -163,7 +163,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Service.Packet
 
             using (MemoryStream ms = new MemoryStream(fullPacketBytes))
             {
-                using (BinaryWriter writer = new BinaryWriter(ms))
+                using (BinaryWriter writer = new BinaryWriter(ms, Encoding.Unicode))
                 {
                     writer.Write(totalBytesInFile);             // unsigned long long : 8 bytes
                     writer.Write(totalBlocksInFile);            // unsigned short     : 2 bytes

@@ -86,12 +86,13 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.DialogEmbedded
         }
 
         /// <summary>
-        /// Goes back to the searching view without starting a new connection attempt.
+        /// Goes back to the searching view and starts the push-button attempt again.
         /// </summary>
         private void buttonBringUpPushButtonMethodInitialDialog_Click(object sender, RoutedEventArgs e)
         {
             _content.gridConnectionStatusFailed.Visibility = Visibility.Hidden;
             _content.gridSearching.Visibility = Visibility.Visible;
+            App.ServiceController.ConnectLegacyDeviceViaPushButton();
         }
 
         private void buttonGoToNearByDevicesTab_Click(object sender, RoutedEventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -43,6 +44,13 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
             LocationChanged += new EventHandler(ChatView_LocationChanged);
             Loaded += new RoutedEventHandler(ChatView_Loaded);
             mChatInputBox.IsEnabledChanged += new DependencyPropertyChangedEventHandler(mChatInputBox_IsEnabledChanged);
+
+            BTNHappy.Content = App.Emoticons.GetEmoticonImage(EmoticonCategory.SmileyFace);
+            BTNSad.Content = App.Emoticons.GetEmoticonImage(EmoticonCategory.FrownyFace);
+            BTNTongue.Content = App.Emoticons.GetEmoticonImage(EmoticonCategory.TongueFace);
+            BTNWink.Content = App.Emoticons.GetEmoticonImage(EmoticonCategory.WinkyFace);
+            BTNBigSmile.Content = App.Emoticons.GetEmoticonImage(EmoticonCategory.LaughingFace);
+            BTNSurprised.Content = App.Emoticons.GetEmoticonImage(EmoticonCategory.SurpisedFace);
         }
         #endregion
 
@@ -278,6 +286,26 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
 
                     viewModel.SendCommand.Execute(null);
 				}
+            }
+        }
+
+        /// <summary>
+        /// A history line's message: the words EmoticonDB knows show as their pictures, the rest
+        /// as text. A line taken out of the list gets a context that is no ChatLineEntry.
+        /// </summary>
+        void OnMessageDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            Span message = (Span)sender;
+            ChatLineEntry line = e.NewValue as ChatLineEntry;
+            message.Inlines.Clear();
+            if (line == null)
+            {
+                return;
+            }
+            foreach (string word in Regex.Split(line.Message, "( )"))
+            {
+                Image picture = App.Emoticons.GetEmoticonImage(App.Emoticons.FindEmoticon(word));
+                message.Inlines.Add(picture != null ? (Inline)new InlineUIContainer(picture) : new Run(word));
             }
         }
 

@@ -29,8 +29,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
         {
             if (string.IsNullOrEmpty(this.ComputerNameTextBox.Text.Trim()))
             {
-                // IsChecked.Value throws if neither radio button has ever been set, so one of the
-                // two must be checked before this runs.
+                // The specified-name choice starts checked, so an empty name is refused unless the
+                // original name is chosen.
                 if (UseSpecifiedNameRadioButton.IsChecked.Value)
                 {
                     ErrorView.ShowErrorMessage(this,

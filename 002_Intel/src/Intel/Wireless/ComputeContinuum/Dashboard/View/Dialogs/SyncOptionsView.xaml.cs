@@ -102,8 +102,15 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.Dialogs
          lDialog.ShowDialog();
       }
 
+      /// <summary>
+      /// Deletes the saved user name and password hash that incoming syncs are checked against.
+      /// </summary>
       private void HandleDeleteSyncCredentials(object sender, RoutedEventArgs e)
       {
+         var settings = Properties.Settings.Default;
+         settings.SyncUsername = string.Empty;
+         settings.SyncPasswordHash = string.Empty;
+         settings.Save();
       }
 
       private void HandleRadioChecked(object sender, RoutedEventArgs e)
