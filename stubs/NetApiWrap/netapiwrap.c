@@ -10,7 +10,11 @@
  *   check and negotiate callbacks on a thread of its own, while the client's prompt callback
  *   supplies the credentials.
  * - initializeSync compares the two folders of each briefcase pair and fills the transfer lists;
- *   performSync copies with progress callbacks; cancelSync stops it.
+ *   performSync copies with progress callbacks (each file to a temporary name beside it, which
+ *   replaces it once complete); cancelSync stops it. After a successful sync each pair records what
+ *   both sides hold alike, so that the next compare copies a file changed on one side only that way
+ *   and leaves a file changed on both sides to the conflict rule.
+ * - DisconnectFromRemote tells the server's progress callback (RequestReceived) that the session ended.
  * - Registration goes to a licence server, which is not available: it is always refused.
  *
  * Strings returned to the wrapper are malloc'ed (the marshaller frees them). Objects handed out
@@ -42,10 +46,10 @@ enum { StSuccess = 0, StNotRegistered = 1, StNotInitialized = 2, StCommunication
        StFileTransferError = 10, StUnresolvedConflicts = 11, StCancelled = 12, StNotAuthenticated = 13,
        StInvalidUser = 14 };                                                   /* UltrasyncLibStatus */
 enum { RegSucceeded = 0, RegSerialNumberRequired = 2, RegInvalidSerialNumber = 7 }; /* RegistrationResult */
-enum { FpSyncingFile = 12, FpFileSyncStatus = 13 };                            /* FtProgress */
+enum { FpRequestReceived = 3, FpSyncingFile = 12, FpFileSyncStatus = 13 };   /* FtProgress */
 enum { FsSuccess = 0, FsCancelled = 1223, FsGenericError = 31, FsNone = -3 };  /* FtStatus */
 
-typedef struct { unsigned version; char *left; char *right; } BriefcaseItem;
+typedef struct { unsigned version; char *left; char *right; char *synced; } BriefcaseItem;  /* synced: its F lines */
 typedef struct Store Store;
 typedef struct { char *name; BriefcaseItem **items; unsigned n; Store *store; } Briefcase;
 typedef struct { char *name; int direction; int conflict; char **bcs; unsigned n; Store *store; } SyncJob;
@@ -73,6 +77,7 @@ struct Lib {
     char *remoteJob;                    /* spoke job the server keeps for this client */
     char *offered;                      /* briefcase paths offered by the connected client (server side) */
     TransferList lists[ListCount];
+    SyncJob *job;                       /* job of the latest compare (client side) */
     volatile int cancel;
 };
 
@@ -165,7 +170,8 @@ static int job_remove_name(SyncJob *j, const char *name)
     return 0;
 }
 
-/* One line per record, fields separated by tabs: B name / I version left right / J name direction conflict / N briefcase. */
+/* One line per record, fields separated by tabs: B name / I version left right / F left file, then the sizes and write
+   times of both sides at the last sync / J name direction conflict / N briefcase. */
 static int store_write(Store *st)
 {
     char path[4200];
@@ -175,8 +181,10 @@ static int store_write(Store *st)
     if (!f) return 0;
     for (unsigned i = 0; i < st->nb; i++) {
         fprintf(f, "B\t%s\n", st->bcs[i]->name);
-        for (unsigned k = 0; k < st->bcs[i]->n; k++)
+        for (unsigned k = 0; k < st->bcs[i]->n; k++) {
             fprintf(f, "I\t%u\t%s\t%s\n", st->bcs[i]->items[k]->version, st->bcs[i]->items[k]->left, st->bcs[i]->items[k]->right);
+            if (st->bcs[i]->items[k]->synced) fputs(st->bcs[i]->items[k]->synced, f);
+        }
     }
     for (unsigned i = 0; i < st->nj; i++) {
         fprintf(f, "J\t%s\t%d\t%d\n", st->jobs[i]->name, st->jobs[i]->direction, st->jobs[i]->conflict);
@@ -195,6 +203,13 @@ static void store_read(Store *st)
     if (!f) return;
     while (fgets(line, sizeof line, f)) {
         line[strcspn(line, "\n")] = 0;
+        if (line[0] == 'F' && b && b->n) {
+            BriefcaseItem *it = b->items[b->n - 1];
+            size_t len = it->synced ? strlen(it->synced) : 0;
+            it->synced = realloc(it->synced, len + strlen(line) + 2);
+            sprintf(it->synced + len, "%s\n", line);
+            continue;
+        }
         char *fields[4] = { 0 }; int n = 0;
         for (char *p = line, *t; n < 4 && (t = strsep(&p, "\t")); ) fields[n++] = t;
         if (n >= 2 && line[0] == 'B') b = add_bc(st, fields[1]);
@@ -415,6 +430,14 @@ static void *server_negotiate(void *arg)
     return NULL;
 }
 
+static void *server_end(void *arg)
+{
+    ServerCall *c = arg;
+    ProgressCallback *cb = c->server->progress;
+    if (cb && cb->cb) cb->cb(FpRequestReceived, 0, 0, FsSuccess);
+    return NULL;
+}
+
 /* The server side answers on a thread of its own, as a listening server would. */
 static int on_server_thread(void *(*fn)(void *), ServerCall *c)
 {
@@ -456,6 +479,8 @@ EXPORT int CSharp_UltrasyncLib_DisconnectFromRemote(void *p)
 {
     Lib *l = p;
     if (!l->remote) { l->status = StNotConnected; return 0; }
+    ServerCall c = { l->remote, l->remoteJob, NULL, NULL, NULL, 0 };
+    on_server_thread(server_end, &c);
     l->remote = NULL;
     return 1;
 }
@@ -515,7 +540,22 @@ static char *join(const char *a, const char *b)
 /* A file or folder found on one side only goes to the other side if the direction allows it. */
 static void one_side(Lib *l, const char *lp, const char *rp, int onLeft, int direction, struct stat *st);
 
-static void compare(Lib *l, const char *lp, const char *rp, int direction, int conflict)
+/* The side a file changed on since the last sync recorded it: SyncLocalToRemote (left only), SyncRemoteToLocal (right
+   only), else SyncBiDirectional (both, or no record). */
+static int changed_side(BriefcaseItem *it, const char *lp, struct stat *ls, struct stat *rs)
+{
+    long long v[4];
+    char *key = malloc(strlen(lp) + 4), *s;
+    sprintf(key, "F\t%s\t", lp);
+    s = it->synced ? strstr(it->synced, key) : NULL;
+    int found = s && sscanf(s + strlen(key), "%lld %lld %lld %lld", v, v + 1, v + 2, v + 3) == 4;
+    free(key);
+    if (!found) return SyncBiDirectional;
+    int left = ls->st_size != v[0] || ls->st_mtime != v[1], right = rs->st_size != v[2] || rs->st_mtime != v[3];
+    return left == right ? SyncBiDirectional : left ? SyncLocalToRemote : SyncRemoteToLocal;
+}
+
+static void compare(Lib *l, BriefcaseItem *it, const char *lp, const char *rp, int direction, int conflict)
 {
     DIR *d;
     struct dirent *e;
@@ -529,14 +569,15 @@ static void compare(Lib *l, const char *lp, const char *rp, int direction, int c
             if (side == 0 && hasL && !hasR) one_side(l, l2, r2, 1, direction, &ls);
             else if (side == 1 && hasR && !hasL) one_side(l, l2, r2, 0, direction, &rs);
             else if (side == 0 && hasL && hasR) {
-                if (S_ISDIR(ls.st_mode) && S_ISDIR(rs.st_mode)) compare(l, l2, r2, direction, conflict);
+                if (S_ISDIR(ls.st_mode) && S_ISDIR(rs.st_mode)) compare(l, it, l2, r2, direction, conflict);
                 else if (S_ISDIR(ls.st_mode) || S_ISDIR(rs.st_mode)) list_add(&l->lists[ListSkip], l2, r2, 0, 0);
                 else if (ls.st_size != rs.st_size || labs((long)(ls.st_mtime - rs.st_mtime)) > 2) {
                     int leftNewer = ls.st_mtime >= rs.st_mtime;
-                    if (direction == SyncLocalToRemote) list_add(&l->lists[ListPut], l2, r2, 0, ls.st_size);
-                    else if (direction == SyncRemoteToLocal) list_add(&l->lists[ListGet], l2, r2, 0, rs.st_size);
+                    int way = direction != SyncBiDirectional ? direction : changed_side(it, l2, &ls, &rs);
+                    if (way == SyncLocalToRemote) list_add(&l->lists[ListPut], l2, r2, 0, ls.st_size);
+                    else if (way == SyncRemoteToLocal) list_add(&l->lists[ListGet], l2, r2, 0, rs.st_size);
                     else {
-                        /* Both sides differ: the job's conflict resolution decides. */
+                        /* Both sides changed since the last sync: the job's conflict resolution decides. */
                         int put = conflict == ConflictLocal || conflict == ConflictOverwrite || (conflict == ConflictNewest && leftNewer);
                         int get = conflict == ConflictRemote || conflict == ConflictMakeCopy || (conflict == ConflictNewest && !leftNewer);
                         if (put) list_add(&l->lists[ListPut], l2, r2, 0, ls.st_size);
@@ -590,6 +631,7 @@ EXPORT int CSharp_UltrasyncLib_initializeSync(void *p, const char *syncJobName)
 
     lists_clear(l);
     l->cancel = 0;
+    l->job = j;
     for (unsigned i = 0; i < j->n; i++) {
         Briefcase *b = find_bc(hub, j->bcs[i]), *sb = find_bc(&server->stores[0], j->bcs[i]);
         for (unsigned k = 0; b && k < b->n; k++) {
@@ -597,7 +639,7 @@ EXPORT int CSharp_UltrasyncLib_initializeSync(void *p, const char *syncJobName)
             /* The server's briefcase holds the pair the other way round: its own folder left, ours right. */
             for (unsigned m = 0; sb && m < sb->n; m++)
                 if (strcmp(sb->items[m]->right, it->left) == 0) set(&it->right, sb->items[m]->left);
-            if (*it->right) compare(l, it->left, it->right, j->direction, j->conflict);
+            if (*it->right) compare(l, it, it->left, it->right, j->direction, j->conflict);
         }
     }
     store_write(hub);
@@ -652,14 +694,10 @@ static int copy_file(Lib *l, unsigned index, const char *from, const char *to, i
     char *dir = copy(to), *slash = strrchr(dir, '/');
     if (slash && slash != dir) { *slash = 0; mkdirs(dir); }
     free(dir);
-    if (renameOriginal) {
-        char *kept = malloc(strlen(to) + 8);
-        sprintf(kept, "%s.copy", to);
-        rename(to, kept);
-        free(kept);
-    }
-    FILE *in = fopen(from, "rb"), *out = in ? fopen(to, "wb") : NULL;
-    if (!out) { if (in) fclose(in); return 0; }
+    char *part = malloc(strlen(to) + 8);
+    sprintf(part, "%s.part", to);
+    FILE *in = fopen(from, "rb"), *out = in ? fopen(part, "wb") : NULL;
+    if (!out) { if (in) fclose(in); free(part); return 0; }
     while (ok && (n = fread(buf, 1, sizeof buf, in)) > 0) {
         ok = fwrite(buf, 1, n, out) == n;
         done += n;
@@ -669,9 +707,36 @@ static int copy_file(Lib *l, unsigned index, const char *from, const char *to, i
     ok = fclose(out) == 0 && ok;
     if (ok) {
         struct utimbuf t = { st.st_atime, st.st_mtime };
-        utime(to, &t);
+        utime(part, &t);
+        if (renameOriginal) {
+            char *kept = malloc(strlen(to) + 8);
+            sprintf(kept, "%s.copy", to);
+            rename(to, kept);
+            free(kept);
+        }
+        ok = rename(part, to) == 0;
     }
+    if (!ok) unlink(part);
+    free(part);
     return ok;
+}
+
+/* The F lines of the files both sides hold alike (see changed_side). */
+static void record(FILE *f, const char *lp, const char *rp)
+{
+    DIR *d = opendir(lp);
+    struct dirent *e;
+    struct stat ls, rs;
+    while (d && (e = readdir(d))) {
+        if (!strcmp(e->d_name, ".") || !strcmp(e->d_name, "..")) continue;
+        char *l2 = join(lp, e->d_name), *r2 = join(rp, e->d_name);
+        int both = stat(l2, &ls) == 0 && stat(r2, &rs) == 0;
+        if (both && S_ISDIR(ls.st_mode) && S_ISDIR(rs.st_mode)) record(f, l2, r2);
+        else if (both && !S_ISDIR(ls.st_mode) && !S_ISDIR(rs.st_mode) && ls.st_size == rs.st_size && labs((long)(ls.st_mtime - rs.st_mtime)) <= 2)
+            fprintf(f, "F\t%s\t%lld %lld %lld %lld\n", l2, (long long)ls.st_size, (long long)ls.st_mtime, (long long)rs.st_size, (long long)rs.st_mtime);
+        free(l2); free(r2);
+    }
+    if (d) closedir(d);
 }
 
 EXPORT int CSharp_UltrasyncLib_performSync(void *p)
@@ -691,6 +756,19 @@ EXPORT int CSharp_UltrasyncLib_performSync(void *p)
             ok = ok && done;
         }
     l->status = ok ? StSuccess : StFileTransferError;
+    /* After a successful sync each briefcase pair of the job records what both sides hold alike. */
+    for (unsigned i = 0; ok && l->job && i < l->job->n; i++) {
+        Briefcase *b = find_bc(&l->stores[1], l->job->bcs[i]);
+        for (unsigned k = 0; b && k < b->n; k++) {
+            BriefcaseItem *it = b->items[k];
+            size_t size;
+            free(it->synced);
+            FILE *f = open_memstream(&it->synced, &size);
+            if (*it->right) record(f, it->left, it->right);
+            fclose(f);
+        }
+    }
+    if (ok) store_write(&l->stores[1]);
     return ok;
 }
 

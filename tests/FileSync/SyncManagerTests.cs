@@ -182,20 +182,53 @@ namespace Suite.Tests.FileSync
         }
 
         [Fact]
-        public void CancellingStopsTheSync()
+        public void AfterASyncAFileEditedOnOneSideGoesThatWayAndOneEditedOnBothGoesByTheConflictResolution()
+        {
+            SyncManager manager = new SyncManager();
+            MasterSyncJob job = Session(manager, new List<string>());
+            job.ConflictResolution = SyncConflictResolution.LocalWins;
+            Write(_local, "one.txt", "first");
+            Write(_local, "both.txt", "first");
+            job.Preview();
+            Assert.True(job.StartSync());
+
+            Write(_remote, "one.txt", "remote edit");
+            Write(_remote, "both.txt", "remote edit");
+            Write(_local, "both.txt", "local edit");
+            job.Preview();
+            Assert.True(job.StartSync());
+
+            Assert.Equal("remote edit", File.ReadAllText(Path.Combine(_local, "one.txt")));
+            Assert.Equal("local edit", File.ReadAllText(Path.Combine(_remote, "both.txt")));
+        }
+
+        [Fact]
+        public void CancellingStopsTheSyncAndLeavesTheFileBeingCopiedAsItWasTillTheNextSync()
         {
             SyncManager manager = new SyncManager();
             MasterSyncJob job = Session(manager, new List<string>());
             for (int i = 0; i < 5; i++)
             {
+                Write(_local, "f" + i + ".txt", "old");
+            }
+            job.Preview();
+            job.StartSync();
+            for (int i = 0; i < 5; i++)
+            {
                 Write(_local, "f" + i + ".txt", new string('x', 100000));
             }
-            job.ProgressChanged += (source, args) => job.CancelSync();
+            bool cancel = true;
+            job.ProgressChanged += (source, args) => { if (cancel) job.CancelSync(); };
 
             job.Preview();
 
             Assert.False(job.StartSync());
-            Assert.True(Directory.GetFiles(_remote).Length < 5);
+            Assert.All(Directory.GetFiles(_remote), f => Assert.Equal("old", File.ReadAllText(f)));
+
+            cancel = false;
+            job.Preview();
+            Assert.True(job.StartSync());
+            Assert.All(Directory.GetFiles(_remote), f => Assert.Equal(100000, new FileInfo(f).Length));
 
             // Cancelled at the preview, the session ends: the master is no longer connected.
             job.Preview();

@@ -26,6 +26,7 @@ namespace Suite.Tests.Dashboard.Sync
         private readonly string _local, _remote;
         private readonly SyncManager _manager;
         private SlaveSyncJob _incoming;
+        private int _invitations;
         private string _password = "secret";
 
         public SyncTests()
@@ -52,6 +53,7 @@ namespace Suite.Tests.Dashboard.Sync
                 _incoming = args.SyncJob;
                 args.SyncJob.NegotiateFolders += (source, negotiate) =>
                 {
+                    _invitations++;
                     var invite = new SyncInviteViewModel(negotiate.SyncJob, negotiate.RemoteBriefcases);
                     foreach (Briefcase briefcase in invite.Briefcases)
                     {
@@ -118,7 +120,19 @@ namespace Suite.Tests.Dashboard.Sync
             Assert.Equal(20, File.ReadAllText(Path.Combine(_remote, "sub", "b.txt")).Length);
             Assert.Equal(100, outgoing.Progress);
             Assert.Equal(100, incoming.Progress);
-            Assert.False(incoming.IsComplete);
+            Assert.True(incoming.IsComplete);
+        }
+
+        [Fact]
+        public void EachSessionFromAComputerShowsOneInvitation()
+        {
+            MasterSyncJob job = Session();
+            for (int session = 1; session <= 2; session++)
+            {
+                job.Preview();
+                job.StartSync();
+                Assert.Equal(session, _invitations);
+            }
         }
 
         [Fact]

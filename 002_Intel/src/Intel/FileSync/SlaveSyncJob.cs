@@ -5,7 +5,7 @@ namespace Intel.FileSync
     using System.Linq;
 
     /// <summary>
-    /// The job kept for a computer that connects to sync with this one; its name is that computer's name.
+    /// The job of one connection from a computer that syncs with this one; its name is that computer's name.
     /// </summary>
     public class SlaveSyncJob : SyncJob
     {

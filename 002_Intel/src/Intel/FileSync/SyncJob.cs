@@ -93,12 +93,7 @@ namespace Intel.FileSync
             this.previewed = false;
             bool result = this.Manager.Lib.performSync();
             this.EndSession();
-
-            EventHandler handler = this.SyncCompleted;
-            if (handler != null)
-            {
-                handler(this, EventArgs.Empty);
-            }
+            this.OnSyncCompleted();
             return result;
         }
 
@@ -122,6 +117,15 @@ namespace Intel.FileSync
 
         protected virtual void EndSession()
         {
+        }
+
+        internal void OnSyncCompleted()
+        {
+            EventHandler handler = this.SyncCompleted;
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
+            }
         }
 
         internal void OnProgressChanged(SyncProgressEventArgs args)

@@ -17,11 +17,10 @@ namespace Intel.FileSync
         internal readonly UltrasyncLib Lib;
         private readonly object sync = new object();
 
-        // One object per briefcase and job, so callers can compare them by reference.
+        // One object per briefcase and master job, so callers can compare them by reference.
         // Briefcases: [0] the slave (spoke) side, [1] the master (hub) side.
         private readonly Dictionary<string, Briefcase>[] briefcases = { new Dictionary<string, Briefcase>(), new Dictionary<string, Briefcase>() };
         private readonly Dictionary<string, MasterSyncJob> masterJobs = new Dictionary<string, MasterSyncJob>();
-        private readonly Dictionary<string, SlaveSyncJob> slaveJobs = new Dictionary<string, SlaveSyncJob>();
 
         // The engine keeps only the native side of its callbacks: the managed objects live here.
         private readonly ConnectionCallback connectionCallback;
@@ -212,23 +211,21 @@ namespace Intel.FileSync
             return native;
         }
 
-        private SlaveSyncJob GetSlaveJob(string name)
+        /// <summary>
+        /// Each incoming connection gets a job of its own, whose handlers start empty; the native job of
+        /// the computer is shared.
+        /// </summary>
+        private SlaveSyncJob CreateSlaveJob(string name)
         {
             lock (this.sync)
             {
-                SlaveSyncJob job;
-                if (!this.slaveJobs.TryGetValue(name, out job))
-                {
-                    job = new SlaveSyncJob(this, this.GetOrCreateNativeJob(name, false));
-                    this.slaveJobs.Add(name, job);
-                }
-                return job;
+                return new SlaveSyncJob(this, this.GetOrCreateNativeJob(name, false));
             }
         }
 
         private bool OnConnection(string from)
         {
-            SlaveSyncJob job = this.GetSlaveJob(from);
+            SlaveSyncJob job = this.CreateSlaveJob(from);
             this.ConnectedJob = job;
 
             ConnectionEventArgs args = new ConnectionEventArgs(job);
@@ -270,11 +267,17 @@ namespace Intel.FileSync
 
         private bool OnNegotiate()
         {
-            return this.GetSlaveJob(this.negotiateSyncPathsCallback.name).Negotiate();
+            return this.ConnectedJob.Negotiate();
         }
 
         private void OnProgress(FtProgress progress, uint index, ulong bytes, FtStatus status)
         {
+            // The engine tells the server side that the connecting computer ended its session.
+            if (progress == FtProgress.RequestReceived && this.ConnectedJob != null)
+            {
+                this.ConnectedJob.OnSyncCompleted();
+                return;
+            }
             if (progress != FtProgress.FileSyncStatus || index >= this.Details.Count)
             {
                 return;
