@@ -540,6 +540,12 @@ static char *join(const char *a, const char *b)
 /* A file or folder found on one side only goes to the other side if the direction allows it. */
 static void one_side(Lib *l, const char *lp, const char *rp, int onLeft, int direction, struct stat *st);
 
+/* Two files count as the same when their sizes match and their write times are within 2 seconds. */
+static int alike(struct stat *ls, struct stat *rs)
+{
+    return ls->st_size == rs->st_size && labs((long)(ls->st_mtime - rs->st_mtime)) <= 2;
+}
+
 /* The side a file changed on since the last sync recorded it: SyncLocalToRemote (left only), SyncRemoteToLocal (right
    only), else SyncBiDirectional (both, or no record). */
 static int changed_side(BriefcaseItem *it, const char *lp, struct stat *ls, struct stat *rs)
@@ -571,7 +577,7 @@ static void compare(Lib *l, BriefcaseItem *it, const char *lp, const char *rp, i
             else if (side == 0 && hasL && hasR) {
                 if (S_ISDIR(ls.st_mode) && S_ISDIR(rs.st_mode)) compare(l, it, l2, r2, direction, conflict);
                 else if (S_ISDIR(ls.st_mode) || S_ISDIR(rs.st_mode)) list_add(&l->lists[ListSkip], l2, r2, 0, 0);
-                else if (ls.st_size != rs.st_size || labs((long)(ls.st_mtime - rs.st_mtime)) > 2) {
+                else if (!alike(&ls, &rs)) {
                     int leftNewer = ls.st_mtime >= rs.st_mtime;
                     int way = direction != SyncBiDirectional ? direction : changed_side(it, l2, &ls, &rs);
                     if (way == SyncLocalToRemote) list_add(&l->lists[ListPut], l2, r2, 0, ls.st_size);
@@ -732,7 +738,7 @@ static void record(FILE *f, const char *lp, const char *rp)
         char *l2 = join(lp, e->d_name), *r2 = join(rp, e->d_name);
         int both = stat(l2, &ls) == 0 && stat(r2, &rs) == 0;
         if (both && S_ISDIR(ls.st_mode) && S_ISDIR(rs.st_mode)) record(f, l2, r2);
-        else if (both && !S_ISDIR(ls.st_mode) && !S_ISDIR(rs.st_mode) && ls.st_size == rs.st_size && labs((long)(ls.st_mtime - rs.st_mtime)) <= 2)
+        else if (both && !S_ISDIR(ls.st_mode) && !S_ISDIR(rs.st_mode) && alike(&ls, &rs))
             fprintf(f, "F\t%s\t%lld %lld %lld %lld\n", l2, (long long)ls.st_size, (long long)ls.st_mtime, (long long)rs.st_size, (long long)rs.st_mtime);
         free(l2); free(r2);
     }
