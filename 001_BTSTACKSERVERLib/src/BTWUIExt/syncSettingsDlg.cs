@@ -33,7 +33,7 @@ namespace BTWUIExt
 			// below, including the bitmap files written under Resources, runs in one process at a
 			// time. The wait gives up after 1000 ms, and setup then goes ahead anyway.
 			Mutex BTWsyncSettingsDlgMutex = new Mutex( false, "BTWsyncSettingsDlg" );
-			BTWsyncSettingsDlgMutex.WaitOne( 1000, false );
+			bool fMutexOwned = BTWsyncSettingsDlgMutex.WaitOne( 1000, false );
 			m_btwConfig.ODS(false, "Mutex BTWsyncSettingsDlg Wait");
 			
 			// This must run before the images load. It fills the combo boxes and sets
@@ -123,7 +123,10 @@ namespace BTWUIExt
 				btmpImage.EndInit();
 				imageNotes.Source = btmpImage;
 			}
-			BTWsyncSettingsDlgMutex.ReleaseMutex();
+			if( fMutexOwned )
+			{
+				BTWsyncSettingsDlgMutex.ReleaseMutex();
+			}
 			m_btwConfig.ODS(false, "Mutex BTWsyncSettingsDlg Released");
 			m_btwConfig.ODS(false, "-syncSettingsDlg.syncSettingsDlg");
 		}
@@ -413,8 +416,11 @@ namespace BTWUIExt
 				// choice matches what is shown even if no selection event fired.
 				m_btwConfig.SetAcceptBizCards( 2 );
 				nPIMIndex = comboBizCards.SelectedIndex;
-				UInt32 uiPimId= (UInt32)m_btwConfig.m_PhoneStorePIMIDs[nPIMIndex];
-				m_btwConfig.SetBizCardPim( uiPimId );
+				if( nPIMIndex != -1 )
+				{
+					UInt32 uiPimId= (UInt32)m_btwConfig.m_PhoneStorePIMIDs[nPIMIndex];
+					m_btwConfig.SetBizCardPim( uiPimId );
+				}
 			}
 			else
 			{
@@ -425,8 +431,11 @@ namespace BTWUIExt
 				nEnabled++;
 				m_btwConfig.SetAcceptCalendarItems( 2 );
 				nPIMIndex = comboCalendarItems.SelectedIndex;
-				UInt32 uiPimId = (UInt32)m_btwConfig.m_CalendarStorePIMIDs[nPIMIndex];
-				m_btwConfig.SetCalendarPim( uiPimId );
+				if( nPIMIndex != -1 )
+				{
+					UInt32 uiPimId = (UInt32)m_btwConfig.m_CalendarStorePIMIDs[nPIMIndex];
+					m_btwConfig.SetCalendarPim( uiPimId );
+				}
 			}
 			else
 			{
@@ -437,8 +446,11 @@ namespace BTWUIExt
 				nEnabled++;
 				m_btwConfig.SetAcceptEmailMessages( 2 );
 				nPIMIndex = comboEmailMessages.SelectedIndex;
-				UInt32 uiPimId= (UInt32)m_btwConfig.m_MessageStorePIMIDs[nPIMIndex];
-				m_btwConfig.SetEmailMessagesPim( uiPimId );
+				if( nPIMIndex != -1 )
+				{
+					UInt32 uiPimId= (UInt32)m_btwConfig.m_MessageStorePIMIDs[nPIMIndex];
+					m_btwConfig.SetEmailMessagesPim( uiPimId );
+				}
 			}
 			else
 			{
@@ -449,8 +461,11 @@ namespace BTWUIExt
 				nEnabled++;
 				m_btwConfig.SetAcceptNotes( 2 );
 				nPIMIndex = comboNotes.SelectedIndex;
-				UInt32 uiPimId = (UInt32)m_btwConfig.m_NotesStorePIMIDs[nPIMIndex];
-				m_btwConfig.SetNotesPim( uiPimId );
+				if( nPIMIndex != -1 )
+				{
+					UInt32 uiPimId = (UInt32)m_btwConfig.m_NotesStorePIMIDs[nPIMIndex];
+					m_btwConfig.SetNotesPim( uiPimId );
+				}
 			}
 			else
 			{
