@@ -38,12 +38,15 @@ namespace BTWUIExt
 			// Named mutex shared across processes; the wait gives up after 1000 ms, and the code
 			// goes on whether or not it got ownership.
 			Mutex m = new Mutex(false, "BTWsyncWindow");
-			m.WaitOne(1000, false);
+			bool owned = m.WaitOne(1000, false);
 			App.m_btwConfig.ODS(false, "Mutex BTWsyncWindow Wait");
 
 			//UI customization based on device type.
 			UICustomizeForDeviceType();
-			m.ReleaseMutex();
+			if (owned)
+			{
+				m.ReleaseMutex();
+			}
 			App.m_btwConfig.ODS(false, "Mutex BTWsyncWindow Released");
 			App.m_btwConfig.ODS(false, "-syncWindow.syncWindow");
 		}
