@@ -150,8 +150,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Controls
                 {
                     // The child's top-left corner sits on the InnerRadius circle. For example, at
                     // 0° in a 432 square, x = 216 + 72 = 288 and y = 216.
-                    double x = RenderSize.Width/2 + Math.Cos(currentAngle * Math.PI / 180) * InnerRadius;
-                    double y = RenderSize.Height/2 + Math.Sin(currentAngle * Math.PI / 180) * InnerRadius;
+                    double x = arrangeSize.Width/2 + Math.Cos(currentAngle * Math.PI / 180) * InnerRadius;
+                    double y = arrangeSize.Height/2 + Math.Sin(currentAngle * Math.PI / 180) * InnerRadius;
                     child.Arrange(new Rect(x, y, itemWidth, itemHeight));
                     // The rotation pivots on the left-edge midpoint, so the item points outward
                     // along its radius.
