@@ -100,5 +100,12 @@ namespace Suite.Tests.Dashboard.Core
             Assert.Equal(downloads, Open().DownloadFolder);
             Assert.True(Directory.Exists(downloads));
         }
+
+        [Fact]
+        public void WindowPositionBetweenPixelsIsReadBackAtStart()
+        {
+            Open().AppStartupLocation = new System.Windows.Point(120.5, 64.25);
+            Assert.Equal(new System.Windows.Point(120.5, 64.25), Open().AppStartupLocation);
+        }
     }
 }

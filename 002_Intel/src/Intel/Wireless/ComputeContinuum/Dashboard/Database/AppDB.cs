@@ -519,8 +519,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Database
                 // use either.
                 if (isReallyget1 && isReallyget2 && (sAppStartupXPos != null) && (sAppStartupYPos != null))
                 {
-                    appStartupLocation.X = Convert.ToInt32(sAppStartupXPos);
-                    appStartupLocation.Y = Convert.ToInt32(sAppStartupYPos);
+                    appStartupLocation.X = Convert.ToDouble(sAppStartupXPos);
+                    appStartupLocation.Y = Convert.ToDouble(sAppStartupYPos);
                 }
                 else
                 {
