@@ -70,6 +70,19 @@ namespace Suite.Tests.Dashboard.ChatFT
         }
 
         [Fact]
+        public void FolderGivenWithATrailingSeparatorArrivesUnderItsName()
+        {
+            string tree = Path.Combine(root, "out", "Photos");
+            Write(Path.Combine(tree, "sub", "a.txt"), 10);
+
+            receiver.StartReceive(Path.Combine(root, "in"));
+            Sender(tree + Path.DirectorySeparatorChar).StartSend();
+
+            Assert.True(sent.Finished.WaitOne(20000) && received.Finished.WaitOne(20000));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(tree, "sub", "a.txt")), File.ReadAllBytes(Path.Combine(root, "in", "Photos", "sub", "a.txt")));
+        }
+
+        [Fact]
         public void CancelOnTheReceivingEndStopsBothEnds()
         {
             Write(Path.Combine(root, "out", "big.bin"), 1000000);

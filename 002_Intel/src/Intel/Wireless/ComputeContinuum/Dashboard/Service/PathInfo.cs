@@ -102,7 +102,9 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Service
             {
                 // Add base directory
 
-                if (fullPath.StartsWith(baseDir))
+                baseDir = baseDir.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+
+                if (fullPath.StartsWith(baseDir) && (fullPath.Length == baseDir.Length || fullPath[baseDir.Length] == Path.DirectorySeparatorChar || fullPath[baseDir.Length] == Path.AltDirectorySeparatorChar))
                 {
                     // Skips the separator after the base. With base C:\a\b and path
                     // C:\a\b\c\d.txt, start is 7, giving root "C:\a", base "b", subdirectory "c"
