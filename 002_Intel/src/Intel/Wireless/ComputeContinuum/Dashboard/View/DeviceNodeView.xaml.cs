@@ -28,8 +28,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
         //Start point where the drag operation started.
         private Point mStartDragPoint;
         /// <summary>
-        /// Set on left button down and kept until the next press, so a later move with the button
-        /// held can start a drag from the same view.
+        /// Set on left button down and cleared once the button is seen released or the drag ends,
+        /// so a move with the button still held can start a drag from the same view.
         /// </summary>
         private DeviceNodeView mDraggedNode;
         /// <summary>
@@ -89,6 +89,10 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
         }
         protected override void OnMouseLeave(MouseEventArgs e)
         {
+            if (e.LeftButton != MouseButtonState.Pressed)
+            {
+                mDraggedNode = null;
+            }
             VisualStateManager.GoToElementState(this, "MouseOutState", true);
         }
 
@@ -462,6 +466,10 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
 
         private void OnMouseMove(object sender, MouseEventArgs e)
         {
+            if (e.LeftButton != MouseButtonState.Pressed)
+            {
+                mDraggedNode = null;
+            }
             if ((e.LeftButton == MouseButtonState.Pressed)
                 && (mDraggedNode != null))
             {
@@ -485,6 +493,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
                     // Blocks until the drag ends. The payload is the Node itself, which is what
                     // the GetData(typeof(DeviceNode)) and similar checks in the target expect.
                     DragDrop.DoDragDrop(mDraggedNode, mDraggedNode.DataContext, dde);
+                    mDraggedNode = null;
                 }
             }
         }
