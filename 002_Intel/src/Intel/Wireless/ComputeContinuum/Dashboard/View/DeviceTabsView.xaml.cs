@@ -168,7 +168,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
         {
             // Going back to the tab already shown would raise no selection change. In that case
             // the first tab (Nearby Devices) is shown instead.
-            if (this.mCurrentTab != this.mPreviousTab)
+            if (this.mCurrentTab != this.mPreviousTab && this.mPreviousTab >= 0)
             {
                 tabControl.SelectedIndex = this.mPreviousTab;
             }
