@@ -68,7 +68,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View.DialogEmbedded
             _content = o as AddLegacyDeviceMethodsContent;
             DialogContents.Content = _content;
 
-            // This overload wires no Close button handler.
+            // Close is unhooked neither here nor in Cleanup, only the three method buttons.
+            _content.buttonClose.Click += new RoutedEventHandler(buttonClose_Click);
             _content.buttonManual.Click += new RoutedEventHandler(buttonManual_Click);
             _content.buttonPin.Click += new RoutedEventHandler(buttonPin_Click);
             _content.buttonPushButton.Click += new RoutedEventHandler(buttonPushButton_Click);
