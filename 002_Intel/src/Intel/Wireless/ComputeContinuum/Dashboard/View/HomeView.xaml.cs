@@ -93,7 +93,10 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
         {
             // Runs for every close path, including the one after the close storyboard, so the
             // position is always saved.
-            App.DB.AppStartupLocation = new Point(this.Left, this.Top);
+            if (this.WindowState == WindowState.Minimized)
+                App.DB.AppStartupLocation = new Point(this.RestoreBounds.Left, this.RestoreBounds.Top);
+            else
+                App.DB.AppStartupLocation = new Point(this.Left, this.Top);
         }
         
         private void OnHomeViewLoaded(object sender, RoutedEventArgs e)
