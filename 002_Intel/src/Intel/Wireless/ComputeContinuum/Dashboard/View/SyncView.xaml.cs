@@ -66,9 +66,9 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
             var ipConnected = remoteDevice.ConnectionStatus == Enum_ConnectionStatus.IPConnected;
             var syncPreviewVM = new SyncPreviewViewModel(syncDeviceVM.DeviceViewModel, syncDeviceVM.SyncJob, ipConnected);
 
-            // The handler is added every time a preview is started, so running the same job's
-            // command twice attaches it twice and the login prompt can appear more than once per
-            // request.
+            // The handler is removed before being added, so running the same job's command
+            // again keeps a single subscription and one login prompt per request.
+            syncDeviceVM.SyncJob.Authenticate -= HandleSyncAuthenticate;
             syncDeviceVM.SyncJob.Authenticate += HandleSyncAuthenticate;
             var preview = new SyncPreviewView() { DataContext = syncPreviewVM, Owner = Application.Current.MainWindow };
             preview.Show();
@@ -86,9 +86,11 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.View
                 var dialog = new BaseDialog("Login", DialogButtonType.Ok, DialogButtonType.Cancel, DialogButtonType.NONE, content);
                 dialog.Owner = Application.Current.MainWindow;
                 dialog.ShowDialog();
+                // Credentials are built from the fields only when the dialog was confirmed;
+                // otherwise none are handed back.
+                if (dialog.DialogResult != DialogButtonType.Ok)
+                    return;
 
-                // Credentials are built from the fields whatever button closed the dialog, so
-                // Cancel still hands back whatever was typed, possibly empty strings.
                 creds = new Credentials(content.Username.Text, content.Password.Password);
             }));
 
