@@ -324,6 +324,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 			{
 				// mNodeList is kept between calls. Each read adds, removes or leaves each device
 				// in place, so the list tracks the current devices and chat state.
+				mNodeList.RemoveAll(node => !IsInAllDevices(node));
 				foreach (NodeViewModel dvm in App.DataStore.AllDevices)
 				{
 					AddNodeToList(mNodeList, dvm, false);
@@ -399,6 +400,15 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 				else
 					return true;
 			}
+		}
+
+		private bool IsInAllDevices(Node node)
+		{
+			foreach (NodeViewModel dvm in App.DataStore.AllDevices)
+			{
+				if (dvm.Device.MiniDashDevice.DeviceUID == node.DVM.Device.MiniDashDevice.DeviceUID) { return true; }
+			}
+			return false;
 		}
 
 		private void AddNodeToList(List<Node> list, NodeViewModel newNVM, bool addCurrentChatParticipants)
