@@ -176,6 +176,10 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
                     // the old node.
                     this.TransferStatus = TransferStatusEnum.Completed;      // to avoid getting the more-than-one done events
                     FileTransferEventHooks(mRemoteDVM.FileTransferService, false);
+                    this.mTransferStatus = TransferStatusEnum.InProgress;
+                    this.mPercentComplete = 0.0;
+                    this.mTotalFilesToProcess = 0;
+                    this.mTotalFilesProcessedSoFar = 0;
                 }
                 this.mRemoteDVM = value;
                 // The new value must be non-null and have a FileTransferService, because the hooks
@@ -184,6 +188,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
                 // IsInitiator is copied once here. Every send/receive branch in the properties
                 // reads this copy, so changes on the service after this point are not seen.
                 this.mIsInitiator = mRemoteDVM.FileTransferService.IsInitiator;
+                this.DoUpdateUI();
 
                 TCF.Log("Exit:  FileTransferViewModel.DVM (Set)");
             }
@@ -560,7 +565,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
                 {
                     TCF.Log("Transfering status is {0}. Therefore, about to call App.ServiceController.Disconnect().", this.mTransferStatus);
                     Log.WriteToLog(String.Format("File Transfer - FileTransferViewModel.cs - About to call App.ServiceController.Disconnect() because Transfering status is {0}.", this.mTransferStatus), Enum_LogEntrySeverity.LogInfo);
-                    simpleDelegate = () => { App.ServiceController.Disconnect(this.RemoteDVM, Enum_ServiceType.FileSharing); };
+                    NodeViewModel nodeToDisconnect = this.mRemoteDVM;
+                    simpleDelegate = () => { App.ServiceController.Disconnect(nodeToDisconnect, Enum_ServiceType.FileSharing); };
                     simpleDelegate.BeginInvoke(null, null);
                     Log.WriteToLog(String.Format("File Transfer - FileTransferViewModel.cs - Complete call App.ServiceController.Disconnect() because Transfering status is {0}.", this.mTransferStatus), Enum_LogEntrySeverity.LogInfo);
                 }
@@ -670,8 +676,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 
                 string receiveToDir = App.DB.DownloadFolder;
 
-                // An empty or missing download folder only writes a log entry. No receive is
-                // started and the status stays InProgress.
+                // An empty or missing download folder writes a log entry. No receive is
+                // started and the status becomes Error.
                 if (System.IO.Directory.Exists(receiveToDir))
                 {
                     this.mRemoteDVM.FileTransferService.StartReceive(receiveToDir);
@@ -679,10 +685,12 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
                 else if (receiveToDir == String.Empty)
                 {
                     TCF.Log("Error: FileTransferViewModel.StartFileTransferBusiness - receive folder not set");
+                    this.TransferStatus = TransferStatusEnum.Error;
                 }
                 else
                 {
                     TCF.Log("Error: FileTransferViewModel.StartFileTransferBusiness - receive folder ({0}) doesn't exist", receiveToDir);
+                    this.TransferStatus = TransferStatusEnum.Error;
                 }
             }
             TCF.Log("Exit:  FileTransferViewModel.StartFileTransferBusiness");
