@@ -85,9 +85,8 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 
             string ssidNoPrefix = Regex.Replace(ssid, DirectPrefixPattern, "", RegexOptions.IgnoreCase);
             // The prefix is whatever the removal took out: "DIRECT-ab-Home" gives "Home" and
-            // "DIRECT-ab-". String.Replace removes every occurrence, so a name containing itself
-            // later in the SSID can yield an odd prefix.
-            _directPrefix = ssid.Replace(ssidNoPrefix, "");
+            // "DIRECT-ab-". It is taken as the leading characters the removal dropped.
+            _directPrefix = ssid.Substring(0, ssid.Length - ssidNoPrefix.Length);
             return ssidNoPrefix;
         }
 
