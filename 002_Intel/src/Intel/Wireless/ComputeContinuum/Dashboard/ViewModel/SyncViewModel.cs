@@ -341,13 +341,13 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread and updates IsSyncEnabled from there.
+        /// Runs on a thread-pool thread and updates IsSyncEnabled on the UI thread.
         /// </summary>
         private void RefreshSyncDeviceList(object state)
         {
             var deviceNames = syncManager.GetSyncDeviceNames().ToList();
             this.syncDeviceNameCache = new HashSet<string>(deviceNames);
-            UpdateSyncDevicesFromCache();
+            Application.Current.Dispatcher.BeginInvoke(new Action(UpdateSyncDevicesFromCache));
         }
 
         public bool ShowOfflineDevices
