@@ -449,11 +449,11 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
 		{
 			if (newStatus == Enum_ConnectionStatus.Connecting)
 			{
-				SetDeviceListEnabledStates(false);
+				System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action<bool>(SetDeviceListEnabledStates), false);
 			}
 			else
 			{
-				SetDeviceListEnabledStates(true);
+				System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action<bool>(SetDeviceListEnabledStates), true);
 			}
 
 			Service changedService = sender as Service;
