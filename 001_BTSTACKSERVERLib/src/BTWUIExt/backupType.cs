@@ -89,7 +89,7 @@ namespace BTWUIExt
 				// Named mutex around writing the shared bitmap files; after the 1000 ms wait it
 				// goes on regardless.
 				System.Threading.Mutex m = new Mutex(false, "BTWbackupTypeImage");
-				m.WaitOne(1000, false);
+				bool owned = m.WaitOne(1000, false);
 				App.m_btwConfig.ODS(false, "Mutex BTWbackupTypeImage Wait");
 
 				OperatingSystem osinfo = Environment.OSVersion;
@@ -187,7 +187,10 @@ namespace BTWUIExt
 					backupTypeImage = backupNote;
 				}
 				
-				m.ReleaseMutex();
+				if (owned)
+				{
+					m.ReleaseMutex();
+				}
 				App.m_btwConfig.ODS(false, "Mutex BTWbackupTypeImage Released");
 
 				// Null for typeUnknown and typeSearchResults.
