@@ -52,11 +52,11 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFTPApiEvents_SinkHelper helper = new _IBTFTPApiEvents_SinkHelper();
-                int num1 = 0;
+                int cookie = 0;
                 // Advise comes first so only a helper that was connected is added to the list; if
                 // Advise throws, nothing is stored.
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_OnOpenDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -83,24 +83,24 @@ namespace BTSTACKSERVERLib
                 {
                     // The count is taken before RemoveAt, so a value of 1 means the list has just
                     // become empty.
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             // Helpers made for other events have a null OnOpen delegate and are
                             // skipped.
                             if (helper.m_OnOpenDelegate != null && helper.m_OnOpenDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 // The cookie identifies this helper's connection; after Unadvise
                                 // the stack stops calling it.
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 // When the last helper goes, the connection point is released and
                                 // both fields are cleared so the next add reconnects through Init.
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -110,9 +110,9 @@ namespace BTSTACKSERVERLib
                                 // one add.
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }
@@ -134,9 +134,9 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFTPApiEvents_SinkHelper helper = new _IBTFTPApiEvents_SinkHelper();
-                int num1 = 0;
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_OnCloseDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -158,18 +158,18 @@ namespace BTSTACKSERVERLib
                 System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers != null)
                 {
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             if (helper.m_OnCloseDelegate != null && helper.m_OnCloseDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -177,9 +177,9 @@ namespace BTSTACKSERVERLib
                                 }
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }
@@ -201,9 +201,9 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFTPApiEvents_SinkHelper helper = new _IBTFTPApiEvents_SinkHelper();
-                int num1 = 0;
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_OnPutDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -225,18 +225,18 @@ namespace BTSTACKSERVERLib
                 System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers != null)
                 {
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             if (helper.m_OnPutDelegate != null && helper.m_OnPutDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -244,9 +244,9 @@ namespace BTSTACKSERVERLib
                                 }
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }
@@ -268,9 +268,9 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFTPApiEvents_SinkHelper helper = new _IBTFTPApiEvents_SinkHelper();
-                int num1 = 0;
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_OnGetDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -292,18 +292,18 @@ namespace BTSTACKSERVERLib
                 System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers != null)
                 {
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             if (helper.m_OnGetDelegate != null && helper.m_OnGetDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -311,9 +311,9 @@ namespace BTSTACKSERVERLib
                                 }
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }
@@ -335,9 +335,9 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFTPApiEvents_SinkHelper helper = new _IBTFTPApiEvents_SinkHelper();
-                int num1 = 0;
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_OnDeleteDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -359,18 +359,18 @@ namespace BTSTACKSERVERLib
                 System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers != null)
                 {
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             if (helper.m_OnDeleteDelegate != null && helper.m_OnDeleteDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -378,9 +378,9 @@ namespace BTSTACKSERVERLib
                                 }
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }
@@ -402,9 +402,9 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFTPApiEvents_SinkHelper helper = new _IBTFTPApiEvents_SinkHelper();
-                int num1 = 0;
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_OnAbortDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -426,18 +426,18 @@ namespace BTSTACKSERVERLib
                 System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers != null)
                 {
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             if (helper.m_OnAbortDelegate != null && helper.m_OnAbortDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -445,9 +445,9 @@ namespace BTSTACKSERVERLib
                                 }
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }
@@ -469,9 +469,9 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFTPApiEvents_SinkHelper helper = new _IBTFTPApiEvents_SinkHelper();
-                int num1 = 0;
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_OnProgressDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -493,18 +493,18 @@ namespace BTSTACKSERVERLib
                 System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers != null)
                 {
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             if (helper.m_OnProgressDelegate != null && helper.m_OnProgressDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -512,9 +512,9 @@ namespace BTSTACKSERVERLib
                                 }
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }
@@ -536,9 +536,9 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFTPApiEvents_SinkHelper helper = new _IBTFTPApiEvents_SinkHelper();
-                int num1 = 0;
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_OnFolderListingDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -560,18 +560,18 @@ namespace BTSTACKSERVERLib
                 System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers != null)
                 {
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             if (helper.m_OnFolderListingDelegate != null && helper.m_OnFolderListingDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -579,9 +579,9 @@ namespace BTSTACKSERVERLib
                                 }
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }
@@ -603,9 +603,9 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFTPApiEvents_SinkHelper helper = new _IBTFTPApiEvents_SinkHelper();
-                int num1 = 0;
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_OnChangeFolderDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -627,18 +627,18 @@ namespace BTSTACKSERVERLib
                 System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers != null)
                 {
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             if (helper.m_OnChangeFolderDelegate != null && helper.m_OnChangeFolderDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -646,9 +646,9 @@ namespace BTSTACKSERVERLib
                                 }
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }
@@ -670,9 +670,9 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFTPApiEvents_SinkHelper helper = new _IBTFTPApiEvents_SinkHelper();
-                int num1 = 0;
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_OnCreateDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -694,18 +694,18 @@ namespace BTSTACKSERVERLib
                 System.Threading.Monitor.Enter(this);
                 if (m_aEventSinkHelpers != null)
                 {
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFTPApiEvents_SinkHelper helper = (_IBTFTPApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             if (helper.m_OnCreateDelegate != null && helper.m_OnCreateDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -713,9 +713,9 @@ namespace BTSTACKSERVERLib
                                 }
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }

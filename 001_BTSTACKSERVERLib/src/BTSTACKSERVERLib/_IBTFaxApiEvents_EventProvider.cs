@@ -45,11 +45,11 @@ namespace BTSTACKSERVERLib
                 if (m_ConnectionPoint == null)
                     Init();
                 _IBTFaxApiEvents_SinkHelper helper = new _IBTFaxApiEvents_SinkHelper();
-                int num1 = 0;
+                int cookie = 0;
                 // The helper is stored only after Advise succeeds, so the list never holds a
                 // helper without a cookie.
-                m_ConnectionPoint.Advise(helper, out num1);
-                helper.m_dwCookie = num1;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_StateChangeDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -72,20 +72,20 @@ namespace BTSTACKSERVERLib
                 if (m_aEventSinkHelpers != null)
                 {
                     // Count before removal; 1 means this remove empties the list.
-                    int num1 = m_aEventSinkHelpers.Count;
-                    int num2 = 0;
-                    if (0 < num1)
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
                     {
                         do
                         {
-                            _IBTFaxApiEvents_SinkHelper helper = (_IBTFaxApiEvents_SinkHelper)m_aEventSinkHelpers[num2];
+                            _IBTFaxApiEvents_SinkHelper helper = (_IBTFaxApiEvents_SinkHelper)m_aEventSinkHelpers[index];
                             if (helper.m_StateChangeDelegate != null && helper.m_StateChangeDelegate.Equals(handler))
                             {
-                                m_aEventSinkHelpers.RemoveAt(num2);
+                                m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 // The last remove releases the connection point and clears both
                                 // fields so a later add reconnects.
-                                if (num1 <= 1)
+                                if (count <= 1)
                                 {
                                     System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                                     m_ConnectionPoint = null;
@@ -93,9 +93,9 @@ namespace BTSTACKSERVERLib
                                 }
                                 break;
                             }
-                            ++num2;
+                            ++index;
                         }
-                        while (num2 < num1);
+                        while (index < count);
                     }
                 }
             }

@@ -29,7 +29,7 @@ namespace BTSTACKSERVERLib
             Monitor.Enter(this);
             try
             {
-                int num2;
+                int cookie;
                 if (this.m_ConnectionPoint == null)
                 {
                     // Init runs both on the first add and on the first add after the last remove
@@ -39,8 +39,8 @@ namespace BTSTACKSERVERLib
                 _IBTGNWApiEvents_SinkHelper helper = new _IBTGNWApiEvents_SinkHelper();
                 // The cookie Advise returns is stored on the sink, because Unadvise needs it
                 // later.
-                this.m_ConnectionPoint.Advise(helper, out num2);
-                helper.m_dwCookie = num2;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_StateChangeDelegate = pyDelegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }

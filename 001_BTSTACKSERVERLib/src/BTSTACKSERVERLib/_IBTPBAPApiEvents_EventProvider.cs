@@ -32,7 +32,7 @@ namespace BTSTACKSERVERLib
             Monitor.Enter(this);
             try
             {
-                int num2;
+                int cookie;
                 // The connection point is found lazily on the first add, and found again after the
                 // last remove has released it.
                 if (this.m_ConnectionPoint == null)
@@ -42,8 +42,8 @@ namespace BTSTACKSERVERLib
                 _IBTPBAPApiEvents_SinkHelper helper = new _IBTPBAPApiEvents_SinkHelper();
                 // Advise comes before the delegate is stored, so an event fired in between reaches
                 // a sink with a null delegate and is dropped by the sink's null check.
-                this.m_ConnectionPoint.Advise(helper, out num2);
-                helper.m_dwCookie = num2;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_StateChangeDelegate = pyDelegate;
                 // The list order is what removes scan, so the earliest matching registration is
                 // removed first.
@@ -61,14 +61,14 @@ namespace BTSTACKSERVERLib
             Monitor.Enter(this);
             try
             {
-                int num2;
+                int cookie;
                 if (this.m_ConnectionPoint == null)
                 {
                     this.Init();
                 }
                 _IBTPBAPApiEvents_SinkHelper helper = new _IBTPBAPApiEvents_SinkHelper();
-                this.m_ConnectionPoint.Advise(helper, out num2);
-                helper.m_dwCookie = num2;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_PBAPReadPhonebookCompleteDelegate = pyDelegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -84,14 +84,14 @@ namespace BTSTACKSERVERLib
             Monitor.Enter(this);
             try
             {
-                int num2;
+                int cookie;
                 if (this.m_ConnectionPoint == null)
                 {
                     this.Init();
                 }
                 _IBTPBAPApiEvents_SinkHelper helper = new _IBTPBAPApiEvents_SinkHelper();
-                this.m_ConnectionPoint.Advise(helper, out num2);
-                helper.m_dwCookie = num2;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_PhonebookStatusChangeDelegate = pyDelegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }

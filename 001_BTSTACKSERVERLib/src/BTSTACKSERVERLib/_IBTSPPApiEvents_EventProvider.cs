@@ -29,7 +29,7 @@ namespace BTSTACKSERVERLib
             Monitor.Enter(this);
             try
             {
-                int num2;
+                int cookie;
                 // After the last remove has released the point, this branch runs Init again and
                 // looks it up afresh.
                 if (this.m_ConnectionPoint == null)
@@ -39,8 +39,8 @@ namespace BTSTACKSERVERLib
                 _IBTSPPApiEvents_SinkHelper helper = new _IBTSPPApiEvents_SinkHelper();
                 // Each subscriber gets its own sink and cookie, so one remove unadvises exactly
                 // one handler.
-                this.m_ConnectionPoint.Advise(helper, out num2);
-                helper.m_dwCookie = num2;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_StateChangeDelegate = pyDelegate;
                 this.m_aEventSinkHelpers.Add(helper);
             }
