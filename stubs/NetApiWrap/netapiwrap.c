@@ -1,6 +1,6 @@
 /*
  * Stand-in for NetApiWrap.dll, the native folder sync engine behind the SWIG wrapper in
- * 005_UltraSyncIIWrap. Only the entry points that Intel.FileSync reaches are exported.
+ * UltraSyncIIWrap. Only the entry points that Intel.FileSync reaches are exported.
  *
  * - Briefcases and sync jobs of the hub (master) and spoke (slave) side are kept in memory and
  *   written to <store>/hub.txt and <store>/spoke.txt; <store> is the NETAPIWRAP_STORE environment
