@@ -4,8 +4,8 @@ using System.Runtime.InteropServices;
 namespace BTSTACKSERVERLib
 {
     /// <summary>
-    /// Dispatch event interface the security sink is exposed as; it has no members, so callbacks
-    /// reach the helper by late binding.
+    /// Dispatch event interface the security sink is exposed as; the server calls each callback
+    /// through its DispId.
     /// </summary>
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("B01B4227-B130-477C-8265-82A29A982816")]
@@ -13,6 +13,26 @@ namespace BTSTACKSERVERLib
     [ComVisible(true)]
     public interface _IBTSecurityCallbackEvents
     {
+        [DispId(1)]
+        void BTPINCodeRequest(object addr, object device, object CallbackCtx, string response);
+        [DispId(2)]
+        void BTAuthorizeRequest(object addr, object device, object CallbackCtx, int profileType, string profileName);
+        [DispId(3)]
+        void BTAuthenticationComplete(object addr, object device, object CallbackCtx, int success);
+        [DispId(4)]
+        void BTLinkKeyNotification(object addr, object device, object CallbackCtx, object keyType);
+        [DispId(5)]
+        void BTOPPServerEventCallback(int Event, object addr, object device, object CallbackCtx, uint CallbackInfo, object EventData);
+        [DispId(6)]
+        void BTFTPServerEventCallback(int Event, object addr, object device, object CallbackCtx, uint CallbackInfo, string EventData);
+        [DispId(7)]
+        void BTSyncServerEventCallback(int Event, object addr, object device, object CallbackCtx, uint CallbackInfo, string EventData);
+        [DispId(8)]
+        void BTSyncConflictEventCallback(object addr, object device, object CallbackCtx, int ClientRecordID, object ServerRecord, int ServerRecLen, int FinalConflictResolution);
+        [DispId(9)]
+        void BTSync0VcfEventCallback(object addr, object device, object CallbackCtx, int VcfDataLen, string VcfData);
+        [DispId(10)]
+        void BTSyncDeleteEventCallback(object addr, object device, object CallbackCtx, int ClientRecordID, object DeleteVCF, int VCFLen);
     }
 
     /// <summary>

@@ -214,5 +214,19 @@ namespace Suite.Tests.Bluetooth
 			Assert.Equal(new object[] { "00:11", "a.tif", "b.tif", 10, (short)1, 2u }, got);
 			RemoveLast(() => events.remove_StateChange(handler), point);
 		}
+
+		[Fact]
+		public void SecurityCallbackReachesTheSinkThroughItsSourceInterface()
+		{
+			ConnectionPoint point = new ConnectionPoint(typeof(_IBTSecurityCallbackEvents));
+			_IBTSecurityCallbackEvents_SinkHelper sink = (_IBTSecurityCallbackEvents_SinkHelper)Activator.CreateInstance(typeof(_IBTSecurityCallbackEvents_SinkHelper), true);
+			object[] got = null;
+			sink.m_BTLinkKeyNotificationDelegate = (addr, device, ctx, keyType) => got = new[] { addr, device, ctx, keyType };
+			int cookie;
+			point.Advise(sink, out cookie);
+
+			point.Raise("BTLinkKeyNotification", "00:11", "phone", null, 4);
+			Assert.Equal(new object[] { "00:11", "phone", null, 4 }, got);
+		}
 	}
 }
