@@ -166,7 +166,7 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.Database
                     bitmapImage.UriSource = new Uri("pack://application:,,,/CCDash;component/Images/Emoticons/Emoticon_Tongue.png", UriKind.RelativeOrAbsolute);
                     break;
                 case EmoticonCategory.AngryFace:
-                    bitmapImage.UriSource = new Uri("pack://application:,,,/CCDash;component/Images/Emoticons/Emoticon_Happy.png", UriKind.RelativeOrAbsolute);
+                    bitmapImage.UriSource = new Uri("pack://application:,,,/CCDash;component/Images/Emoticons/Emoticon_Angry.png", UriKind.RelativeOrAbsolute);
                     break;
             }
 
