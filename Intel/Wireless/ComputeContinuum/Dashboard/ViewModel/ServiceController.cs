@@ -612,12 +612,13 @@ namespace Intel.Wireless.ComputeContinuum.Dashboard.ViewModel
         private void Controller_OnRequestingWpsPIN(object sender, out string pin)
         {
             Log.WriteToLog("Inside ServiceController::Controller_OnequestingWpsPIN.", Enum_LogEntrySeverity.LogInfo);
-            System.Windows.Application.Current.Dispatcher.BeginInvoke(new InvokeDelegateRequestingWpsPIN(HandleOnRequestingWpsPIN), sender);
-
-            // Reset before waiting so that a cancelled or skipped prompt hands back an empty PIN
-            // and never one left over from an earlier prompt.
+            // Reset before the prompt is queued so that a cancelled or skipped prompt hands back an
+            // empty PIN and never one left over from an earlier prompt, and so that a handler that
+            // runs at once clears the flag after it is set, never before.
             mPIN = "";
             mPromptingForPIN = true;
+            System.Windows.Application.Current.Dispatcher.BeginInvoke(new InvokeDelegateRequestingWpsPIN(HandleOnRequestingWpsPIN), sender);
+
             // Blocks the calling thread, polling every 250 ms, until the dispatcher-side handler,
             // a PIN dialog close or a failed legacy add clears mPromptingForPIN. The prompt is
             // queued with BeginInvoke rather than run inline, so the dialog can open on the UI
